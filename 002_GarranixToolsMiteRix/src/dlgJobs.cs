@@ -410,7 +410,7 @@ namespace Garranix.Tools.MiteRix
          {
             f_Server = def_Server;
             f_SqlUser = def_SqlUser;
-            f_SqlPwd = def_SqlPwd2;
+            f_SqlPwd = def_SqlPwd;
             f_SqlInstance = def_Instance;
             f_SqlPort = def_Port;
             f_SqlConnTimeout = def_ConnTo;

@@ -233,8 +233,8 @@ namespace Garranix.Tools.ADO
             // Suspended, leaves both false.
             f_isIdle = theJob.CurrentRunStatus == JobExecutionStatus.Idle;
             f_isRunning = theJob.CurrentRunStatus == JobExecutionStatus.Executing;
-            f_execStatus = theJob.CurrentRunStatus;
-            f_histStatus = theJob.LastRunOutcome;
+            f_execStatus = (E_JobExecutionStatus)theJob.CurrentRunStatus;
+            f_histStatus = (E_JobHistoryStatus)theJob.LastRunOutcome;
         }
 
         public DataTable GetHistory()
