@@ -11,9 +11,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Security.Principal;
 using System.Data.OleDb;
-using Garranix.Tools.Oesi;
 using Garranix.Tools.Network;
-using Garranix.Tools.GarranixPasswordUtility;
 
 #pragma warning disable 618
 
@@ -499,8 +497,8 @@ namespace Garranix.Tools.MiteRix
 
         /// <summary>
         /// With an empty message the user is asked for a title, which is prefilled with "PC -
-        /// database - ", and printing proceeds only on OK. With a non-empty message the result
-        /// stays false, so no printer object is created and the method returns false.
+        /// database - ", and printing proceeds only on OK. With a non-empty message the title is
+        /// "PC - database - " plus the message, and printing proceeds without asking.
         /// </summary>
         private bool SetupThePrinting(string sMessage)
         {
@@ -523,6 +521,7 @@ namespace Garranix.Tools.MiteRix
             else
             {
                 specs += sMessage;
+                result = true;
             };
             if (result)
             {
@@ -980,6 +979,34 @@ namespace Garranix.Tools.MiteRix
                 UpdateStatus("");
 
             };
+        }
+
+        private void conmenuGridAutoRefresh_Click(object sender, EventArgs e)
+        {
+            // The menu item is mirrored into the button, and the button handler then does the work.
+            btnAutoRefresh.Checked = conmenuGridAutoRefresh.Checked;
+            btnAutoRefresh_Click(sender, new EventArgs());
+        }
+
+        private void tmrPendingRefresh_Tick(object sender, EventArgs e)
+        {
+            if (DateTime.Now >= MELMEVIOGlobal.AutoRefreshTime)
+            {
+                // The timer is off during the refresh, so the DoEvents calls inside it cannot
+                // start another tick, and the next time is set before it is switched back on.
+                tmrPendingRefresh.Enabled = false;
+                btnRefresh_Click(sender, new EventArgs());
+                MELMEVIOGlobal.AutoRefreshTime = DateTime.Now.AddSeconds((int)(global::MiteRix.Properties.Settings.Default.GridAutoRefresh));
+                tmrPendingRefresh.Enabled = true;
+            }
+
+            TimeSpan ts = MELMEVIOGlobal.AutoRefreshTime.Subtract(DateTime.Now);
+            string mess;
+            if (ts.Minutes > 0)
+                mess = string.Format("Refreshing in {0} minutes and {1} seconds...", ts.Minutes, ts.Seconds);
+            else
+                mess = string.Format("Refreshing in {0} seconds...", ts.Seconds);
+            UpdateStatus(mess);
         }
         #endregion
         #endregion

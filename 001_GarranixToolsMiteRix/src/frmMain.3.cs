@@ -89,12 +89,18 @@ namespace Garranix.Tools.MiteRix
 		{
 			conmenuPrint_Click(sender, e);
 		}
+        private void conmenuPrint_Click(object sender, EventArgs e)
+        {
+            mnuFilePrint_Click(sender, e);
+        }
         private void btnFind_Click(object sender, EventArgs e)
         {
             mnuEditFilter_Click(sender, e);
         }
         private void btnClearFilter_Click(object sender, EventArgs e)
-        { }
+        {
+            mnuEditClearFilter_Click(sender, e);
+        }
         private void menuMain_Click(object sender, EventArgs e)
         {
             // Any click on the main menu switches auto refresh off, so a running refresh cannot
@@ -156,10 +162,10 @@ namespace Garranix.Tools.MiteRix
             // its table index.
             if (_ds.Tables.Count > 1)
             { // composite output
-                String strTitle = String.Format("Table {0}", MELMEVIOGlobal.CurrentGridTableIndex);
                 // Always start from the first table so that no table is skipped. After this, the
                 // grid shows the last table.
                 FirstDataSet();
+                String strTitle = String.Format("Table {0}", MELMEVIOGlobal.CurrentGridTableIndex);
                 ready = SetupThePrinting(strTitle);
 
                 if (ready) pdGrid.Print();
@@ -274,6 +280,43 @@ namespace Garranix.Tools.MiteRix
 			CheckUI();
 		}
 		#endregion
+        #region Tools menu...
+        private void mnuToolsOptions_Click(object sender, EventArgs e)
+        {
+            // OK saves the settings (frmOptions.btnOK_Click).
+            frmOptions dlgOptions = new frmOptions();
+            dlgOptions.ShowDialog(this);
+            dlgOptions.Dispose();
+        }
+        private void mnuToolsResetDlgPos_Click(object sender, EventArgs e)
+        {
+            // Removes the saved bounds of every frm... form under the MiteRix key.
+            RSDDBTRegSection regSection = new RSDDBTRegSection("MiteRix", "MRIP");
+            if (regSection.DeleteAllDialogPositions())
+            {
+                UpdateStatus("Dialog positions reset.");
+            }
+            else
+            {
+                UpdateStatus("Resetting dialog positions failed.");
+            }
+        }
+        private void mnuJobs_Click(object sender, EventArgs e)
+        {
+            E_SecurityLevel level = E_SecurityLevel.SecLevel_Normal;
+            if (MELMEVIOGlobal.ThirdLine)
+            {
+                level = E_SecurityLevel.SecLevel_3rdLevel;
+            }
+            else if (MELMEVIOGlobal.SuperUser)
+            {
+                level = E_SecurityLevel.SecLevel_SuperUser;
+            }
+            dlgJobs dlgJobsWindow = new dlgJobs(ConnInfo, level);
+            dlgJobsWindow.ShowDialog(this);
+            dlgJobsWindow.Dispose();
+        }
+        #endregion
         #region Open Store menu's...
         #region Background
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Garranix.Tools;
 using Garranix.Tools.ADO;
 using System.IO;
-using NetLib;
 using System.Threading;
 using MiteRix.Properties;
 using Resources=MiteRix.Properties.Resources;
@@ -578,8 +577,9 @@ namespace Garranix.Tools.MiteRix
                 }
                 else
                 {
-                    // An empty result leaves a single "<None>" entry and the method returns false.
-                    selectedDatabase = 1;
+                    // An empty result leaves a single "<None>" entry, selected at index 0, and the
+                    // method returns false.
+                    selectedDatabase = 0;
                     Array.Resize(ref arrDatabases, 1);
                     arrDatabases.SetValue(@"<None>", 0);
                 }

@@ -334,8 +334,8 @@ namespace Garranix.Tools.MiteRix
             // cbxPreferNamedInstance
             // 
             this.cbxPreferNamedInstance.AutoSize = true;
-            this.cbxPreferNamedInstance.Checked = global::MiteRix.Properties.Settings.Default.PreferNamedACAInstance;
-            this.cbxPreferNamedInstance.DataBindings.Add(new System.Windows.Forms.Binding("Checked", global::MiteRix.Properties.Settings.Default, "PreferNamedACAInstance", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.cbxPreferNamedInstance.Checked = global::MiteRix.Properties.Settings.Default.PreferNamedLORROLIOInstance;
+            this.cbxPreferNamedInstance.DataBindings.Add(new System.Windows.Forms.Binding("Checked", global::MiteRix.Properties.Settings.Default, "PreferNamedLORROLIOInstance", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.cbxPreferNamedInstance.Location = new System.Drawing.Point(9, 81);
             this.cbxPreferNamedInstance.Name = "cbxPreferNamedInstance";
             this.cbxPreferNamedInstance.Size = new System.Drawing.Size(159, 17);
