@@ -276,11 +276,12 @@ namespace Garranix.Tools.MiteRix
                             }
                             else
                             {
-                                // Here the 5-digit code is reported but not cleared: sepnumbs and
-                                // counted are kept, so the next code joins on and usually goes
-                                // over 5 digits.
+                                // The invalid 5-digit code is reported and dropped from the
+                                // list, as at the end of the list.
                                 changed.Append(string.Format("The StoreCode value <{0}> is invalid for this OESIVersion <{1}>\n", sepnumbs, oesiVersion));
                                 j++;
+                                sepnumbs = "";
+                                counted = 0;
                                 break;
                             }
                         default:

@@ -14,12 +14,22 @@ namespace Garranix.Tools.MiteRix
     /// </summary>
     public static bool SaveAllDialogPositions = true;
     private bool m_SaveDialogPos = true;
+    private bool m_RestoreUpperLeftOnly = false;
     private System.ComponentModel.IContainer components;
 
     public bool SaveDialogPosition
     {
       get { return m_SaveDialogPos; }
       set { m_SaveDialogPos = value; }
+    }
+
+    /// <summary>
+    /// When set, Load restores only Top and Left, so the form keeps its own size.
+    /// </summary>
+    public bool RestoreUpperLeftOnly
+    {
+      get { return m_RestoreUpperLeftOnly; }
+      set { m_RestoreUpperLeftOnly = value; }
     }
     
     public MELMEVIOForm()
@@ -56,8 +66,11 @@ namespace Garranix.Tools.MiteRix
         {
           Top = Convert.ToInt32(top);
           Left = Convert.ToInt32(left);
-          Width = Convert.ToInt32(width);
-          Height = Convert.ToInt32(height);
+          if (!m_RestoreUpperLeftOnly)
+          {
+            Width = Convert.ToInt32(width);
+            Height = Convert.ToInt32(height);
+          }
         }
       }
     }
