@@ -316,6 +316,12 @@ namespace Garranix.Tools.MiteRix
             dlgJobsWindow.ShowDialog(this);
             dlgJobsWindow.Dispose();
         }
+        private void mnuRemRegMSSIface_Click(object sender, EventArgs e)
+        {
+            MSSIFaceRegDlg dlgMSSIface = new MSSIFaceRegDlg(GetPCName(), lblOesiVersion.Text);
+            dlgMSSIface.ShowDialog(this);
+            dlgMSSIface.Dispose();
+        }
         #endregion
         #region Open Store menu's...
         #region Background

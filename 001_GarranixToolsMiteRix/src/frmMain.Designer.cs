@@ -2255,6 +2255,7 @@ namespace Garranix.Tools.MiteRix {
             // 
             this.mnuRemRegMSSIface.Name = "mnuRemRegMSSIface";
             this.mnuRemRegMSSIface.Text = "MSS Interface...";
+            this.mnuRemRegMSSIface.Click += new System.EventHandler(this.mnuRemRegMSSIface_Click);
             // 
             // mnuRemFldr
             // 
