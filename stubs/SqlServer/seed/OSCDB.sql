@@ -1,0 +1,3 @@
+-- Stand-in for SQL Server (+ Agent + Browser): the store database OSCDB of each instance, run through
+-- the stand-in's T-SQL engine at start. Tables, rows and CREATE PROCEDURE name AS ... go here,
+-- separated by GO lines where a CREATE PROCEDURE needs a batch of its own.

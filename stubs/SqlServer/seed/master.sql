@@ -1,0 +1,2 @@
+-- Stand-in for SQL Server (+ Agent + Browser): master of each instance, run through the stand-in's
+-- T-SQL engine at start, after sysdatabases has been filled from instances.conf.
