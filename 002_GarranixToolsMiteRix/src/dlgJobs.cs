@@ -471,7 +471,9 @@ namespace Garranix.Tools.MiteRix
          // Same clamping as CellClick, but only the current job ID is updated here, without
          // reading it back from the server.
          int rowIdx = (e.RowIndex > 0) ? e.RowIndex : 0;
-         f_currentJob = new Guid(grdJobs[0, rowIdx].Value.ToString());
+         // Mono enters a row added by Rows.Add before its values are set; FillGrid then sets the job.
+         if (grdJobs[0, rowIdx].Value != null)
+            f_currentJob = new Guid(grdJobs[0, rowIdx].Value.ToString());
       }
 
       private void ProgressTimer_Tick(object sender, EventArgs e)

@@ -258,14 +258,23 @@ namespace SqlServerStandIn
                 if (i < t.Count && t[i].IsW("AS")) i++;
                 if (i >= t.Count) throw new SqlErr(102, "Incorrect syntax near '" + name + "'.", 15);
                 if (t[i].IsW("TABLE")) throw new SqlErr(50000, "The SQL Server stand-in does not support table variables.");
-                string type = t[i++].S.ToLowerInvariant();
-                if (i < t.Count && t[i].Is("(")) i = Close(t, i) + 1;
+                string type = TypeAt(t, ref i);
                 object val = null;
                 int e = NextComma(t, i, t.Count);
                 if (i < t.Count && t[i].Is("=")) val = Eval(t, i + 1, e, sc);
                 sc.V[name] = new Var { Name = name, Type = type, Val = Functions.Coerce(type, val) };
                 i = e + 1;
             }
+        }
+
+        /// <summary>
+        /// A declared type with its size, e.g. varchar(300), from t[i]; i moves past it.
+        /// </summary>
+        static string TypeAt(List<Tok> t, ref int i)
+        {
+            int a = i++;
+            if (i < t.Count && t[i].Is("(")) i = Close(t, i) + 1;
+            return string.Concat(t.Skip(a).Take(i - a).Select(x => x.S)).ToLowerInvariant();
         }
 
         void WaitFor(List<Tok> t, Scope sc)
@@ -374,8 +383,7 @@ namespace SqlServerStandIn
                 if (t[i].K != TK.Var) { i++; continue; }
                 string pname = t[i++].S;
                 if (t[i].IsW("AS")) i++;
-                string type = t[i++].S.ToLowerInvariant();
-                if (i < t.Count && t[i].Is("(")) i = Close(t, i) + 1;
+                string type = TypeAt(t, ref i);
                 int e = i;
                 while (e < t.Count && !t[e].Is(",") && !t[e].IsW("AS") && !t[e].IsW("OUTPUT") && !t[e].IsW("OUT") && !t[e].Is(")")) e++;
                 var a = args.Find(x => Eq(x.Name, pname)) ?? (pos < args.Count && args[pos].Name == null ? args[pos] : null);
@@ -416,7 +424,11 @@ namespace SqlServerStandIn
             var types = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             var dt = Lexer.Lex(decl);
             for (int i = 0; i + 1 < dt.Count; i++)
-                if (dt[i].K == TK.Var) types[dt[i].S] = (dt[i + 1].IsW("AS") && i + 2 < dt.Count ? dt[i + 2] : dt[i + 1]).S.ToLowerInvariant();
+                if (dt[i].K == TK.Var)
+                {
+                    int at = dt[i + 1].IsW("AS") ? i + 2 : i + 1;
+                    types[dt[i].S] = TypeAt(dt, ref at);
+                }
             var sc = new Scope();
             foreach (var a in args)
             {

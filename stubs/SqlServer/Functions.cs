@@ -73,7 +73,7 @@ namespace SqlServerStandIn
         /// <summary>
         /// Converts a value to a declared type (variables, parameters, CONVERT/CAST).
         /// </summary>
-        public static object Coerce(string type, object v, object style = null)
+        public static object Coerce(string type, object v, object style = null, bool convert = false)
         {
             v = N(v);
             if (v == null || type == null) return v;
@@ -110,7 +110,7 @@ namespace SqlServerStandIn
                 DateTime dt;
                 if (v is string && style != null && DateText(v, out dt)) s = DateStyle(dt, Convert.ToInt32(style));
                 else s = Session.Str(v);
-                if (size < 0 && t.Contains("char") && type.IndexOf('(') < 0) size = 30;
+                if (size < 0 && convert && t.Contains("char") && type.IndexOf('(') < 0) size = 30;
                 return size > 0 && s.Length > size ? s.Substring(0, size) : s;
             }
             return v;
@@ -207,7 +207,7 @@ namespace SqlServerStandIn
         public static void Register(SqliteConnection c)
         {
             c.CreateFunction("tsql_add", (object a, object b) => Add(a, b));
-            c.CreateFunction("tsql_convert", (string t, object v, object s) => Coerce(t, v, N(s)));
+            c.CreateFunction("tsql_convert", (string t, object v, object s) => Coerce(t, v, N(s), true));
             c.CreateFunction("tsql_dateadd", (string p, object n, object d) => N(n) == null || N(d) == null ? null : Date(AddPart(p, Convert.ToDouble(n, Inv), D(d))));
             c.CreateFunction("tsql_datediff", (string p, object a, object b) => N(a) == null || N(b) == null ? null : (object)Diff(p, D(a), D(b)));
             c.CreateFunction("tsql_datepart", (string p, object d) => N(d) == null ? null : (object)Part(p, D(d)));
