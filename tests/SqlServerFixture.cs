@@ -30,7 +30,7 @@ namespace Garranix.Tests
             // The stand-in prints one line once its databases are seeded and its ports listen.
             string ready = server.StandardOutput.ReadLine();
             if (ready == null || !ready.StartsWith("SQL Server stand-in"))
-                throw new InvalidOperationException("The SQL Server stand-in did not start: " + ready);
+                throw new InvalidOperationException("The SQL Server stand-in " + dll + " did not start: " + ready);
         }
 
         public void Dispose()

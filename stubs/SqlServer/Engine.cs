@@ -67,6 +67,7 @@ namespace SqlServerStandIn
         {
             Db = LoginDb;
             NoCount = FmtOnly = Browse = false;
+            Close();
         }
 
         public void Close()
@@ -95,7 +96,7 @@ namespace SqlServerStandIn
             Functions.Register(c);
             if (!Eq(db, "master")) Raw(c, "CREATE TEMP VIEW sysdatabases AS SELECT * FROM master.sysdatabases");
             Raw(c, "CREATE TEMP VIEW sysobjects AS SELECT name, rowid AS id, CASE type WHEN 'table' THEN 'U' ELSE 'V' END AS xtype, " +
-                "CASE type WHEN 'table' THEN 'U' ELSE 'V' END AS type FROM main.sqlite_master WHERE type IN ('table', 'view') " +
+                "CASE type WHEN 'table' THEN 'U' ELSE 'V' END AS type FROM main.sqlite_master WHERE type IN ('table', 'view') AND name NOT LIKE 'sqlite~_%' ESCAPE '~' AND name <> '__procedures' " +
                 "UNION ALL SELECT name, rowid + 1000000, 'P', 'P' FROM main.__procedures");
             conns[db] = c;
             return c;
@@ -743,7 +744,7 @@ namespace SqlServerStandIn
                     if (i + 1 < b && t[i + 1].Is("(") && (!Keywords.Contains(w) || w == "LEFT" || w == "RIGHT"))
                     {
                         int c = Close(t, i + 1);
-                        string f = Func(r, w, t, i + 2, c);
+                        string f = Func(r, x.S, t, i + 2, c);
                         add(i > a && t[i - 1].IsW("DEFAULT") ? "(" + f + ")" : f, 0);
                         i = c + 1;
                         continue;
@@ -846,8 +847,9 @@ namespace SqlServerStandIn
             return Scalar("SELECT " + X(r, t, a, b), r);
         }
 
-        string Func(Tr r, string w, List<Tok> t, int a, int c)
+        string Func(Tr r, string name, List<Tok> t, int a, int c)
         {
+            string w = name.ToUpperInvariant();
             var args = new List<int[]>();
             for (int i = a; i < c; )
             {
@@ -885,11 +887,11 @@ namespace SqlServerStandIn
                     return id == null ? "NULL" : Str(id);
                 case "USER_NAME": case "SUSER_SNAME": case "SUSER_NAME": return Lit(User);
                 case "HOST_NAME": return Lit(Environment.MachineName);
-                case "COUNT_BIG": w = "COUNT"; break;
-                case "DATALENGTH": w = "LENGTH"; break;
-                case "ASCII": w = "UNICODE"; break;
+                case "COUNT_BIG": name = "count"; break;
+                case "DATALENGTH": name = "length"; break;
+                case "ASCII": name = "unicode"; break;
             }
-            return w.ToLowerInvariant() + "(" + string.Join(", ", Enumerable.Range(0, args.Count).Select(A)) + ")";
+            return name + "(" + string.Join(", ", Enumerable.Range(0, args.Count).Select(A)) + ")";
         }
 
         string ServerProperty(string name)
