@@ -74,6 +74,7 @@ namespace Garranix.Tools.MiteRix
          {
             f_connInfo = new ADO.ConnInfo(connInfo);
             f_jobs = new ADO.RSD_Jobs(f_connInfo);
+            f_Connected = true;
             f_currentJob = Guid.Empty;
             f_secLevel = secLevel;
             this.Text = "RenveBex - <" + f_connInfo.ServerName + ">";
@@ -165,8 +166,9 @@ namespace Garranix.Tools.MiteRix
          else
             cmuScriptJob.Visible = false;
 
-         // Without rows there is no current cell for UpdateCurrentJob to write into.
-         if (grdJobs.RowCount > 0)
+         // Without rows, or before the form is shown, there is no current cell for
+         // UpdateCurrentJob to write into.
+         if (grdJobs.RowCount > 0 && grdJobs.CurrentCellAddress.Y >= 0)
             UpdateCurrentJob();
       }
       private string SecLevelToText(E_SecurityLevel secLevel)
@@ -471,7 +473,9 @@ namespace Garranix.Tools.MiteRix
          // Same clamping as CellClick, but only the current job ID is updated here, without
          // reading it back from the server.
          int rowIdx = (e.RowIndex > 0) ? e.RowIndex : 0;
-         f_currentJob = new Guid(grdJobs[0, rowIdx].Value.ToString());
+         // Mono enters a row added by Rows.Add before its values are set; FillGrid then sets the job.
+         if (grdJobs[0, rowIdx].Value != null)
+            f_currentJob = new Guid(grdJobs[0, rowIdx].Value.ToString());
       }
 
       private void ProgressTimer_Tick(object sender, EventArgs e)
