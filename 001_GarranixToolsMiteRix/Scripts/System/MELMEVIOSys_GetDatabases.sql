@@ -1,0 +1,2 @@
+-- The databases of the connected server, name first.
+SELECT name FROM master.dbo.sysdatabases ORDER BY name

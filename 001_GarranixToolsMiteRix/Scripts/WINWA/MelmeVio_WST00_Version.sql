@@ -1,0 +1,2 @@
+-- The version of the WinStore database.
+SELECT TOP 1 Version FROM WST00
