@@ -1,6 +1,6 @@
 // Stand-in for SQL Server (+ Agent + Browser): SQL Server Agent. msdb's job procedures (sp_help_job,
 // sp_help_jobstep, sp_start_job, sp_stop_job, sp_update_job, sp_help_jobhistory,
-// sp_update_jobschedule), job runs in the background through the T-SQL engine, the check for
+// sp_update_jobschedule, sp_add_jobschedule), job runs in the background through the T-SQL engine, the check for
 // scheduled runs, and master's xp_cmdshell for 'type "<file>"' and 'echo <text> >> <file>'.
 using System;
 using System.Collections.Generic;
@@ -30,8 +30,8 @@ namespace SqlServerStandIn
             p["sp_stop_job"] = StopJob;
             p["sp_update_job"] = UpdateJob;
             p["sp_help_jobhistory"] = HelpJobHistory;
-            p["sp_update_jobschedule"] = UpdateJobSchedule;
-            p["sp_add_jobschedule"] = UpdateJobSchedule;
+            p["sp_update_jobschedule"] = (s, a) => UpdateJobSchedule(s, a, false);
+            p["sp_add_jobschedule"] = (s, a) => UpdateJobSchedule(s, a, true);
             p["xp_cmdshell"] = CmdShell;
         }
 
@@ -120,15 +120,15 @@ namespace SqlServerStandIn
 
         /// <summary>
         /// A one-time schedule: the job's next run becomes @active_start_date/@active_start_time
-        /// (cleared with @enabled = 0).
+        /// (cleared with @enabled = 0); sp_add_jobschedule adds it beside the job's other schedules.
         /// </summary>
-        static void UpdateJobSchedule(Session s, List<Arg> a)
+        static void UpdateJobSchedule(Session s, List<Arg> a, bool add)
         {
             var j = Job(s, a);
             bool off = Convert.ToInt64(Session.Get(a, "@enabled") ?? 1L) == 0;
             object date = off ? 0L : Session.Get(a, "@active_start_date") ?? long.Parse(Now("yyyyMMdd"));
             object time = off ? 0L : Session.Get(a, "@active_start_time") ?? 0L;
-            if (s.NonQuery("msdb", "UPDATE main.sysjobschedules SET next_run_date = @d, next_run_time = @t WHERE job_id = @id", "@d", date, "@t", time, "@id", j[0]) == 0)
+            if (add || s.NonQuery("msdb", "UPDATE main.sysjobschedules SET next_run_date = @d, next_run_time = @t WHERE job_id = @id", "@d", date, "@t", time, "@id", j[0]) == 0)
                 s.NonQuery("msdb", "INSERT INTO main.sysjobschedules (job_id, next_run_date, next_run_time) VALUES (@id, @d, @t)", "@d", date, "@t", time, "@id", j[0]);
         }
 

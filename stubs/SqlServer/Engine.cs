@@ -741,7 +741,7 @@ namespace SqlServerStandIn
                         i = e + 1;
                         continue;
                     }
-                    if (i + 1 < b && t[i + 1].Is("(") && (!Keywords.Contains(w) || w == "LEFT" || w == "RIGHT"))
+                    if (i + 1 < b && t[i + 1].Is("(") && !x.S.StartsWith("#") && (!Keywords.Contains(w) || w == "LEFT" || w == "RIGHT"))
                     {
                         int c = Close(t, i + 1);
                         string f = Func(r, x.S, t, i + 2, c);

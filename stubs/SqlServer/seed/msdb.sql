@@ -23,6 +23,16 @@ SET @cmd = ''echo '' + CONVERT(varchar(19), GETDATE(), 120) + '' DataCom procedu
 EXEC master.dbo.xp_cmdshell @cmd', N'OSTDB')
 INSERT INTO sysjobschedules (job_id, next_run_date, next_run_time)
     VALUES (@job, CONVERT(int, CONVERT(varchar(8), DATEADD(day, 1, GETDATE()), 112)), 30000)
+-- Its run of the night before, in the history.
+DECLARE @night int
+SET @night = CONVERT(int, CONVERT(varchar(8), DATEADD(day, -1, GETDATE()), 112))
+INSERT INTO sysjobhistory (job_id, step_id, step_name, sql_message_id, sql_severity, message, run_status, run_date, run_time, run_duration,
+    operator_id_emailed, operator_id_netsent, operator_id_paged, retries_attempted, server)
+    VALUES (@job, 1, N'Execute DataCom procedures', 0, 0, N'Executed as user: sa. The step succeeded.', 1, @night, 30000, 11, 0, 0, 0, 0, @@SERVERNAME)
+INSERT INTO sysjobhistory (job_id, step_id, step_name, sql_message_id, sql_severity, message, run_status, run_date, run_time, run_duration,
+    operator_id_emailed, operator_id_netsent, operator_id_paged, retries_attempted, server)
+    VALUES (@job, 0, N'(Job outcome)', 0, 0, N'The job succeeded.  The Job was invoked by Schedule 1.  The last step to run was step 1 (Execute DataCom procedures).',
+    1, @night, 30000, 11, 0, 0, 0, 0, @@SERVERNAME)
 
 -- A job whose step fails: the export queue table does not exist in this store database.
 SET @job = '3F2B8C4E-1A6D-4E7F-9B21-5C8D0E4F6A02'
@@ -48,3 +58,5 @@ INSERT INTO sysjobschedules (job_id, next_run_date, next_run_time)
 
 INSERT INTO sysjobservers (job_id, last_run_outcome, last_run_date, last_run_time, last_run_duration)
     SELECT job_id, 5, 0, 0, 0 FROM sysjobs
+UPDATE sysjobservers SET last_run_outcome = 1, last_run_date = @night, last_run_time = 30000, last_run_duration = 11
+    WHERE job_id = '3F2B8C4E-1A6D-4E7F-9B21-5C8D0E4F6A01'

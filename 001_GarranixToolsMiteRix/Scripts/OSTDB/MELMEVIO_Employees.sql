@@ -1,0 +1,2 @@
+-- The store's employees.
+SELECT EmployeeId, Name, Role, Active FROM Employee ORDER BY EmployeeId

@@ -1,0 +1,2 @@
+-- All stores the Open Store knows.
+SELECT StoreId, StoreCode, Name, City FROM Store ORDER BY StoreId

@@ -1,0 +1,2 @@
+-- The tenders in the order the terminals show them.
+SELECT TenderId, Description, SortOrder, OpenDrawer FROM Tender ORDER BY SortOrder

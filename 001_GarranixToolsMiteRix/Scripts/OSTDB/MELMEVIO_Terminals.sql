@@ -1,0 +1,2 @@
+-- The store's terminals.
+SELECT StoreId, TerminalId, Description, IPAddress FROM Terminal ORDER BY StoreId, TerminalId
