@@ -295,15 +295,15 @@ namespace Garranix.Tools.MiteRix
          grdJobs.Rows[currentCell.Y].Cells["col_LastRun"].Value = ADO.RSD_Job.LastRunAsText(job.LastRunDateTime);
          grdJobs.Rows[currentCell.Y].Cells["col_NextRun"].Value = ADO.RSD_Job.NextRunAsText(job.NextRunDateTime);
 
-         // Start and stop follow the job's running state here. This overrides the security-based
-         // setting of btnStop made in CheckUI.
+         // Start and stop follow the job's running state here; stop only above level 0, as in
+         // CheckUI.
          btnStart.Enabled = !job.IsRunning;
-         btnStop.Enabled = job.IsRunning;
+         btnStop.Enabled = job.IsRunning && (int)f_secLevel > 0;
 
          // The menu text names the action, so it is the opposite of the job's current state.
          cmuEnableDisableJob.Text = (job.IsEnabled) ? TEXT_DisableJob : TEXT_EnableJob;
          cmuStartJob.Enabled = !job.IsRunning;
-         cmuStopJob.Enabled = job.IsRunning;
+         cmuStopJob.Enabled = job.IsRunning && (int)f_secLevel > 0;
 
          UpdateStatus("");
       }
