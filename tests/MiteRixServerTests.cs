@@ -23,62 +23,10 @@ namespace Garranix.Tests
     /// back the registry keys and settings it found.
     /// </summary>
     [Collection("SqlServer")]
-    public class MiteRixServerTests : IDisposable
+    public class MiteRixServerTests : MiteRixSession
     {
-        private const string AppKey = @"SOFTWARE\Garranix\MiteRix";
         private const string Databases = "SELECT name FROM master.dbo.sysdatabases ORDER BY name";
-        private static readonly ApplicationSettingsBase Settings = (ApplicationSettingsBase)typeof(frmMain).Assembly
-            .GetType("MiteRix.Properties.Settings").GetProperty("Default").GetValue(null);
-        private readonly bool garranixBefore;
-        private readonly Dictionary<string, Dictionary<string, object>> keysBefore;
         private readonly List<string> boxes = new List<string>();
-        private readonly string[] args = Environment.GetCommandLineArgs();
-
-        /// <summary>Mono's embedding call that sets the process arguments Application.StartupPath reads.</summary>
-        [DllImport("__Internal")]
-        private static extern int mono_runtime_set_main_args(int argc, string[] argv);
-
-        public MiteRixServerTests()
-        {
-            using (RegistryKey k = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Garranix"))
-                garranixBefore = k != null;
-            using (RegistryKey k = Registry.CurrentUser.OpenSubKey(AppKey))
-                keysBefore = k == null ? null : k.GetSubKeyNames().ToDictionary(s => s, s =>
-                {
-                    using (RegistryKey sk = k.OpenSubKey(s))
-                        return sk.GetValueNames().ToDictionary(v => v, v => sk.GetValue(v));
-                });
-            // MiteRix finds its scripts beside its exe (Application.StartupPath, from the first
-            // process argument): as when Program runs, that exe is MiteRix.exe.
-            string[] asMiteRix = (string[])args.Clone();
-            asMiteRix[0] = typeof(frmMain).Assembly.Location;
-            mono_runtime_set_main_args(asMiteRix.Length, asMiteRix);
-            // The settings' defaults (the stand-ins' logins), whatever a saved user.config holds;
-            // a Windows connect only where a test asks for it.
-            foreach (SettingsProperty p in Settings.Properties)
-                Settings[p.Name] = TypeDescriptor.GetConverter(p.PropertyType).ConvertFromInvariantString((string)p.DefaultValue);
-            Settings["WinAutoConnect"] = false;
-        }
-
-        public void Dispose()
-        {
-            mono_runtime_set_main_args(args.Length, args);
-            // Mono's print status window stays among the open forms, hidden.
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "PrintingDialog").ToList())
-                f.Dispose();
-            Settings.Reload();
-            Registry.CurrentUser.DeleteSubKeyTree(garranixBefore ? AppKey : @"SOFTWARE\Garranix", false);
-            if (keysBefore != null)
-                foreach (var s in keysBefore)
-                    using (RegistryKey k = Registry.CurrentUser.CreateSubKey(AppKey + @"\" + s.Key))
-                        foreach (var v in s.Value)
-                            k.SetValue(v.Key, v.Value);
-        }
-
-        private static T Get<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
 
         private static MELMEVIOGlobals Globals(frmMain form)
         {

@@ -18,64 +18,9 @@ namespace Garranix.Tests
     /// keys and the settings it found.
     /// </summary>
     [Collection("SqlServer")]
-    public class ReportScriptsTests : IDisposable
+    public class ReportScriptsTests : MiteRixSession
     {
-        private const string AppKey = @"SOFTWARE\Garranix\MiteRix";
-        private readonly bool garranixBefore;
-        private readonly Dictionary<string, Dictionary<string, object>> keysBefore;
         private readonly List<string> shown = new List<string>();
-        private readonly string[] args = Environment.GetCommandLineArgs();
-
-        /// <summary>Mono's embedding call that sets the process arguments Application.StartupPath reads.</summary>
-        [DllImport("__Internal")]
-        private static extern int mono_runtime_set_main_args(int argc, string[] argv);
-
-        public ReportScriptsTests()
-        {
-            using (RegistryKey k = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Garranix"))
-                garranixBefore = k != null;
-            using (RegistryKey k = Registry.CurrentUser.OpenSubKey(AppKey))
-                keysBefore = k == null ? null : k.GetSubKeyNames().ToDictionary(s => s, s =>
-                {
-                    using (RegistryKey sk = k.OpenSubKey(s))
-                        return sk.GetValueNames().ToDictionary(v => v, v => sk.GetValue(v));
-                });
-            // MiteRix looks for its scripts beside its exe (Application.StartupPath, the first
-            // process argument): as when Program runs, the exe is MiteRix.exe.
-            string[] asMiteRix = (string[])args.Clone();
-            asMiteRix[0] = typeof(frmMain).Assembly.Location;
-            mono_runtime_set_main_args(asMiteRix.Length, asMiteRix);
-            SetSetting("WinAutoConnect", false);
-            SetSetting("PreferNamedLORROLIOInstance", false);
-            SetSetting("MultipleResultsMessage", true);
-        }
-
-        public void Dispose()
-        {
-            mono_runtime_set_main_args(args.Length, args);
-            Settings.GetType().GetMethod("Reload").Invoke(Settings, null);
-            Registry.CurrentUser.DeleteSubKeyTree(garranixBefore ? AppKey : @"SOFTWARE\Garranix", false);
-            if (keysBefore != null)
-                foreach (var s in keysBefore)
-                    using (RegistryKey k = Registry.CurrentUser.CreateSubKey(AppKey + @"\" + s.Key))
-                        foreach (var v in s.Value)
-                            k.SetValue(v.Key, v.Value);
-        }
-
-        private static object Settings
-        {
-            get { return typeof(frmMain).Assembly.GetType("MiteRix.Properties.Settings").GetProperty("Default").GetValue(null); }
-        }
-
-        private static void SetSetting(string name, object value)
-        {
-            Settings.GetType().GetProperty(name).SetValue(Settings, value);
-        }
-
-        private static T Get<T>(Control o, string name) where T : class
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
 
         /// <summary>The form as Program starts it, connected to the stand-in, with database selected.</summary>
         private static frmMain Connected(string database, string server = "127.0.0.1", string pwd = "<sql-password>")
