@@ -39,11 +39,6 @@ namespace Garranix.Tests
                 args.Select(a => a is frmMain ? typeof(object) : a.GetType()).ToArray(), null).Invoke(form, args);
         }
 
-        private static void Click(frmMain form, string handler)
-        {
-            Call(form, handler, form, EventArgs.Empty);
-        }
-
         private static Action Menu(Form form, string item)
         {
             return () => Get<ToolStripItem>(form, item).PerformClick();

@@ -51,6 +51,13 @@ namespace Garranix.Tests
             return (T)o.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(o);
         }
 
+        /// <summary>Runs one of the form's event handlers as a click on its control would.</summary>
+        protected static void Click(frmMain form, string handler)
+        {
+            typeof(frmMain).GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic,
+                null, new[] { typeof(object), typeof(EventArgs) }, null).Invoke(form, new object[] { form, EventArgs.Empty });
+        }
+
         public void Dispose()
         {
             mono_runtime_set_main_args(args.Length, args);

@@ -29,14 +29,9 @@ namespace Garranix.Tests
             form.Show();
             Get<ComboBox>(form, "cbxIP").Text = server;
             Get<TextBox>(form, "edtSqlPwd").Text = pwd;
-            Invoke(form, "btnSqlConnect_Click");
+            Click(form, "btnSqlConnect_Click");
             Get<ComboBox>(form, "cbxDatabase").SelectedItem = database;
             return form;
-        }
-
-        private static void Invoke(frmMain form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
         }
 
         /// <summary>
@@ -63,7 +58,7 @@ namespace Garranix.Tests
                     prepare(f);
                 Get<Button>(f, "btnOK").PerformClick();
                 return false;
-            }, () => { Invoke(form, handler); return 0; });
+            }, () => { Click(form, handler); return 0; });
         }
 
         private void Run(frmMain form, string handler, params string[] inputs)
