@@ -73,8 +73,8 @@ namespace Garranix.Tests
             return form;
         }
 
-        /// <summary>Runs print, waits for count new PDFs from cups-pdf in ~/PDF, deletes them; returns their page counts.</summary>
-        private static int[] Printed(int count, Action print)
+        /// <summary>Runs print, waits for count new PDFs from cups-pdf in ~/PDF, deletes them; returns their texts, a form feed after each page.</summary>
+        private static string[] Printed(int count, Action print)
         {
             string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
             Func<string[]> files = () => Directory.Exists(dir) ? Directory.GetFiles(dir, "*.pdf") : new string[0];
@@ -83,11 +83,12 @@ namespace Garranix.Tests
             string[] added = new string[0];
             for (int i = 0; i < 300 && (added.Length < count || !added.All(f => File.ReadAllText(f).TrimEnd().EndsWith("%%EOF"))); i++, Thread.Sleep(100))
                 added = files().Except(before).ToArray();
-            int[] pages = added.Select(f => int.Parse(Regex.Match(File.ReadAllText(f), @"/Type\s*/Pages.*?/Count (\d+)", RegexOptions.Singleline).Groups[1].Value)).ToArray();
+            string[] texts = added.Select(f => Process.Start(new ProcessStartInfo("pdftotext", "\"" + f + "\" -")
+                { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd()).ToArray();
             foreach (string f in added)
                 File.Delete(f);
             Assert.Equal(count, added.Length);
-            return pages;
+            return texts;
         }
 
         [Fact]
@@ -314,17 +315,22 @@ namespace Garranix.Tests
                 Assert.Equal(3, Printed(3, Menu(form, "mnuFilePrint")).Length);
                 Assert.Equal(2, Globals(form).CurrentGridTableIndex);
 
-                Call(form, "DoQuery", "SELECT a.name AS a, b.name AS b, c.name AS c FROM master.dbo.sysdatabases a " +
+                Call(form, "DoQuery", "SELECT a.name + '.' + b.name AS a, c.name AS c FROM master.dbo.sysdatabases a " +
                     "CROSS JOIN master.dbo.sysdatabases b CROSS JOIN master.dbo.sysdatabases c");
                 Assert.Equal(216, Get<DataGridView>(form, "grdOutput").Rows.Count);
-                int pages = Assert.Single(Printed(1, () => Answering(Menu(form, "mnuFilePrint"))));
+                string text = Assert.Single(Printed(1, () => Answering(Menu(form, "mnuFilePrint"))));
+                int pages = text.Count(ch => ch == '\f');
                 Assert.InRange(pages, 3, 20);
+                // Each column is as wide as its texts: none is cut short.
+                Assert.Contains("STORELOGIX.STORELOGIX", text);
+                Assert.DoesNotContain("...", text);
 
-                // Last: Mono's preview leaves its own print controller on the document.
                 Array previewed = null;
                 Answering(Menu(form, "mnuFilePrintPreview"), f => f is PrintPreviewDialog &&
                     (previewed = Get<Array>(((PrintPreviewDialog)f).PrintPreviewControl, "page_infos")) != null);
                 Assert.Equal(pages, previewed.Length);
+                // A print after the preview still reaches the printer.
+                Assert.Equal(pages, Assert.Single(Printed(1, () => Answering(Menu(form, "mnuFilePrint")))).Count(ch => ch == '\f'));
                 form.Close();
             }
         }

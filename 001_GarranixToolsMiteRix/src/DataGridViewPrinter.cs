@@ -9,7 +9,8 @@ namespace Garranix.Tools.MiteRix
     /// <summary>
     /// Prints a grid page by page within the print document's margins: the title, the column
     /// headers and as many rows as fit, with the page number at the bottom when paging.
-    /// Columns wider than the page together are narrowed in proportion.
+    /// Each column is as wide as its header and its texts need; columns wider than the page
+    /// together are narrowed in proportion.
     /// </summary>
     public class DataGridViewPrinter
     {
@@ -23,6 +24,7 @@ namespace Garranix.Tools.MiteRix
         private bool withPaging;
         private int currentRow = 0;
         private int pageNumber = 0;
+        private float[] widths;
 
         public DataGridViewPrinter(DataGridView grid, PrintDocument printDocument, bool centerOnPage, bool withTitle, string title, Font titleFont, Color titleColor, bool withPaging)
         {
@@ -44,7 +46,7 @@ namespace Garranix.Tools.MiteRix
         {
             // Mono places text in device units whatever the page unit: points on a printer,
             // pixels on the preview's images. So the page unit is set to those, and page settings
-            // (hundredths of an inch) and grid widths (pixels, taken as hundredths) are converted.
+            // (hundredths of an inch) are converted.
             // The page size comes from the paper, as PageSettings.Bounds is the whole page on
             // Windows but the area within the margins on Mono.
             bool preview = printDocument.PrintController.IsPreview;
@@ -61,17 +63,36 @@ namespace Garranix.Tools.MiteRix
             float rowHeight = font.GetHeight(g) * 1.5f;
             float textTop = font.GetHeight(g) * 0.25f;
 
+            int rowCount = grid.NewRowIndex >= 0 ? grid.Rows.Count - 1 : grid.Rows.Count;
             List<DataGridViewColumn> columns = new List<DataGridViewColumn>();
-            float total = 0;
             foreach (DataGridViewColumn column in grid.Columns)
             {
                 if (column.Visible)
                 {
                     columns.Add(column);
-                    total += column.Width * toUnits;
                 }
             }
             columns.Sort(delegate(DataGridViewColumn a, DataGridViewColumn b) { return a.DisplayIndex.CompareTo(b.DisplayIndex); });
+            // Measured on the first page, in its units: the widest text of each column, with
+            // padding on both sides and a unit to spare.
+            if (pageNumber == 0)
+            {
+                widths = new float[columns.Count];
+                for (int c = 0; c < columns.Count; c++)
+                {
+                    widths[c] = g.MeasureString(columns[c].HeaderText, headerFont).Width;
+                    for (int r = 0; r < rowCount; r++)
+                    {
+                        widths[c] = Math.Max(widths[c], g.MeasureString(Convert.ToString(grid.Rows[r].Cells[columns[c].Index].FormattedValue), font).Width);
+                    }
+                    widths[c] += 2 * textTop + 1;
+                }
+            }
+            float total = 0;
+            foreach (float w in widths)
+            {
+                total += w;
+            }
             float scale = total > width ? width / total : 1;
             if (centerOnPage)
             {
@@ -98,26 +119,25 @@ namespace Garranix.Tools.MiteRix
             }
 
             float x = left;
-            foreach (DataGridViewColumn column in columns)
+            for (int c = 0; c < columns.Count; c++)
             {
-                RectangleF cell = new RectangleF(x, y, column.Width * toUnits * scale, rowHeight);
+                RectangleF cell = new RectangleF(x, y, widths[c] * scale, rowHeight);
                 g.FillRectangle(Brushes.LightGray, cell);
                 g.DrawRectangle(Pens.Black, cell.X, cell.Y, cell.Width, cell.Height);
-                g.DrawString(Fit(g, column.HeaderText, headerFont, cell.Width - 2 * textTop), headerFont, Brushes.Black, x + textTop, y + textTop);
+                g.DrawString(Fit(g, columns[c].HeaderText, headerFont, cell.Width - 2 * textTop), headerFont, Brushes.Black, x + textTop, y + textTop);
                 x += cell.Width;
             }
             y += rowHeight;
 
-            int rowCount = grid.NewRowIndex >= 0 ? grid.Rows.Count - 1 : grid.Rows.Count;
             while (currentRow < rowCount && y + rowHeight <= bottom)
             {
                 DataGridViewRow row = grid.Rows[currentRow];
                 x = left;
-                foreach (DataGridViewColumn column in columns)
+                for (int c = 0; c < columns.Count; c++)
                 {
-                    RectangleF cell = new RectangleF(x, y, column.Width * toUnits * scale, rowHeight);
+                    RectangleF cell = new RectangleF(x, y, widths[c] * scale, rowHeight);
                     g.DrawRectangle(Pens.Black, cell.X, cell.Y, cell.Width, cell.Height);
-                    g.DrawString(Fit(g, Convert.ToString(row.Cells[column.Index].FormattedValue), font, cell.Width - 2 * textTop), font, Brushes.Black, x + textTop, y + textTop);
+                    g.DrawString(Fit(g, Convert.ToString(row.Cells[columns[c].Index].FormattedValue), font, cell.Width - 2 * textTop), font, Brushes.Black, x + textTop, y + textTop);
                     x += cell.Width;
                 }
                 y += rowHeight;

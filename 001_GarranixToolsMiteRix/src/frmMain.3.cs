@@ -151,7 +151,10 @@ namespace Garranix.Tools.MiteRix
             {
                 PrintPreviewDialog dlgPrintPreview = new PrintPreviewDialog();
                 dlgPrintPreview.Document = pdGrid;
+                // Mono leaves the preview's print controller on the document: the one it had is put back.
+                System.Drawing.Printing.PrintController controller = pdGrid.PrintController;
                 dlgPrintPreview.ShowDialog();
+                pdGrid.PrintController = controller;
             }
         }
         private void mnuFilePrint_Click(object sender, EventArgs e)
