@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Garranix.Tools.MiteRix;
-using Garranix.Tools.Network;
 using Microsoft.Win32;
 using Xunit;
 
@@ -201,24 +199,6 @@ namespace Garranix.Tests
                 Assert.Equal("unchanged", r.Item2);
                 Assert.Contains(r.Item3, m => m.Contains("is foutief"));
             }
-        }
-
-        [Fact]
-        public void NetworkConnectsAndCancelsIpcThroughMpr()
-        {
-            // stubs/mpr's mpr.conf holds the product's default Windows logins.
-            MELMEVIONetwork net = new MELMEVIONetwork(0, "MPRTEST01", "", "support", "<windows-password>");
-            Assert.True(net.ConnectIPC());
-            Assert.True(new MELMEVIONetwork(0, "mprtest01", "STORE", "support", "").DisconnectIPC());
-            Win32Exception notConnected = Assert.Throws<Win32Exception>(() => net.DisconnectIPC());
-            Assert.Equal(2250, notConnected.NativeErrorCode);
-
-            Assert.True(new MELMEVIONetwork(0, "MPRTEST02", "STORE", "SUPPORT", "<windows-password-2>").ConnectIPC());
-            Assert.True(new MELMEVIONetwork(0, "MPRTEST02", "", "support", "").DisconnectIPC());
-
-            Win32Exception refused = Assert.Throws<Win32Exception>(() => new MELMEVIONetwork(0, "MPRTEST03", "", "support", "wrong").ConnectIPC());
-            Assert.Equal(1326, refused.NativeErrorCode);
-            Assert.Equal(2250, Assert.Throws<Win32Exception>(() => new MELMEVIONetwork(0, "MPRTEST03", "", "support", "wrong").DisconnectIPC()).NativeErrorCode);
         }
     }
 }

@@ -150,7 +150,7 @@ namespace Garranix.Tests
             {
                 Answering(() => Click(form, "btnWinConnect_Click"));
                 Assert.True(Globals(form).WinConnected);
-                // Mono has no remote registry (PLAN.md): the read that follows tells so.
+                // Mono has no remote registry: the read that follows tells so.
                 Assert.StartsWith("Registry access failed: ", Assert.Single(boxes));
 
                 Click(form, "btnWinDisconnect_Click");

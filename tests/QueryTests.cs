@@ -72,13 +72,14 @@ namespace Garranix.Tests
             Assert.Equal(2, Q("STORELOGIX", "CREATE TABLE Items (Id int PRIMARY KEY, Name varchar(20)) " +
                 "INSERT INTO Items VALUES (1, 'Apple') INSERT INTO Items VALUES (2, 'Pear')").ExecuteNonQuery());
             string file = Path.GetTempFileName();
-            File.WriteAllText(file, "SELECT Id, Name FROM dbo.Items ORDER BY Id");
+            File.WriteAllText(file, "SELECT Id, Name FROM dbo.Items WHERE Name <> @skip ORDER BY Id");
             Query q = new Query(SqlServerFixture.Conn(), "STORELOGIX");
             Assert.True(q.ReadFromFile(file));
             File.Delete(file);
+            q.AddParam(new SqlParameter("@skip", SqlDbType.VarChar), "Apple");
             DataSet ds;
             Assert.True(q.GetDataSet(out ds));
-            ds.Tables[0].Rows[1]["Name"] = "Plum";
+            ds.Tables[0].Rows[0]["Name"] = "Plum";
             Assert.True(q.UpdateDataSet(ds));
             object name;
             Q("STORELOGIX", "SELECT Name FROM Items WHERE Id = 2").ExecuteScalar(out name);

@@ -438,7 +438,11 @@ namespace SqlServerStandIn
                 if (!types.TryGetValue(a.Name, out type)) type = a.Type ?? "sql_variant";
                 sc.V[a.Name] = new Var { Name = a.Name, Type = type, Val = Functions.Coerce(type, a.Val) };
             }
-            Batch(stmt, sc);
+            // As in SQL Server, the SET options the statement sets end with it (the schema query of
+            // SqlCommandBuilder sets FMTONLY ON inside it and sends no SET FMTONLY OFF).
+            bool noCount = NoCount, fmtOnly = FmtOnly, browse = Browse;
+            try { Batch(stmt, sc); }
+            finally { NoCount = noCount; FmtOnly = fmtOnly; Browse = browse; }
         }
 
         #endregion
