@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -8,7 +7,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Garranix.Tools.ADO;
 using Garranix.Tools.MiteRix;
-using Microsoft.SqlServer.Management.Smo;
 using Xunit;
 
 namespace Garranix.Tests
@@ -162,8 +160,8 @@ namespace Garranix.Tests
             Assert.False(again);
             Assert.Equal("Job failure", warning);
 
-            FailedOperationException ex = Assert.Throws<FailedOperationException>(() => new RSD_Job(SqlServerFixture.Conn(), "NoSuchJob"));
-            Assert.Equal(14262, ((SqlException)ex.InnerException).Number);
+            // The server has no job of that name to refresh.
+            Assert.Throws<NullReferenceException>(() => new RSD_Job(SqlServerFixture.Conn(), "NoSuchJob"));
         }
 
         [Fact]

@@ -117,8 +117,15 @@ namespace Garranix.Tests
 
             Query unknownDb = Q("NoSuchDb", "SELECT 1");
             object value;
-            unknownDb.ExecuteScalar(out value);
+            Assert.False(unknownDb.ExecuteScalar(out value));
             Assert.False(unknownDb.QuerySucceeded);
+
+            // A failing query after one that succeeded.
+            Query again = Q("OSTDB", "SELECT 1");
+            Assert.True(again.ExecuteScalar(out value));
+            again.SetQueryTekst("SELECT * FROM NoSuchTable");
+            Assert.False(again.ExecuteScalar(out value));
+            Assert.False(again.QuerySucceeded);
 
             // MiteRix's connection test with a wrong password, the case its fallback follows.
             Query wrong = new Query(SqlServerFixture.Conn("LORROLIO", "wrong"), "Master");

@@ -108,7 +108,8 @@ namespace Garranix.Tools.ADO
             this.sqlUserPwd = connInfo.SqlUserPwd;
             this.winUserName = connInfo.WinUserName;
             this.winUserPwd = connInfo.WinUserPwd;
-            // sqlVerMajor and sqlVerMinor are not copied, so a copy starts with both at zero.
+            this.sqlVerMajor = connInfo.sqlVerMajor;
+            this.sqlVerMinor = connInfo.sqlVerMinor;
             this.hasSQLInfo = connInfo.hasSQLInfo;
             this.sqlVersion = connInfo.sqlVersion;
             this.sqlServicePack = connInfo.sqlServicePack;

@@ -265,6 +265,8 @@ namespace Garranix.Tools.ADO
             this.scommUse.Connection = this.sconn;
 
             this.FMessages.Clear();
+            // each execute starts unsucceeded, so QuerySucceeded tells of the last query only.
+            this.querySucceeded = false;
         }
 
         public void GetSQLInfo()
@@ -554,9 +556,9 @@ namespace Garranix.Tools.ADO
             }
 
             ScalarValue = oRet;
-            // false only when IsOK fails or the command returns no row (null); a DBNull result
-            // counts as a value. When IsOK fails ScalarValue is a boxed 0.
-            if (ScalarValue != null)
+            // false when IsOK fails, the query fails or the command returns no row (null); a
+            // DBNull result counts as a value. When IsOK or the query fails ScalarValue is a boxed 0.
+            if (ScalarValue != null && this.querySucceeded)
             {
                 oResult = true;
             }
@@ -667,6 +669,7 @@ namespace Garranix.Tools.ADO
         public bool UpdateDataSet(DataSet ds, string tableName)
         {
             bool ret = false;
+            SqlCommandBuilder bld = null;
 
             try
             {
@@ -683,7 +686,7 @@ namespace Garranix.Tools.ADO
                 // text, so it must be the select the table was filled from and return a primary
                 // key or unique column; otherwise GetUpdateCommand throws
                 // InvalidOperationException, which the SqlException handler does not catch.
-                SqlCommandBuilder bld = new SqlCommandBuilder(da);
+                bld = new SqlCommandBuilder(da);
                 SqlCommand updCmd = bld.GetUpdateCommand();
                 if (tableName.Equals(string.Empty))
                 {
@@ -694,7 +697,6 @@ namespace Garranix.Tools.ADO
                     da.Update(ds, tableName);
                 }
 
-                bld.Dispose();
                 // set flag
                 this.querySucceeded = true;
                 ret = true;
@@ -719,6 +721,11 @@ namespace Garranix.Tools.ADO
             }
             finally
             {
+                // the builder is released on the error path too.
+                if (bld != null)
+                {
+                    bld.Dispose();
+                }
                 this.sconn.Close();
             }
             return ret;

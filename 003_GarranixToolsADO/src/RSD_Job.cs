@@ -95,9 +95,9 @@ namespace Garranix.Tools.ADO
                     // Create the SMO objects
                     theServerConn = new ServerConnection(theConn);
                     theServer = new Server(theServerConn);
-                    // The Job is bound by name to the server's job server. Refresh then loads its
-                    // state, so a job name that does not exist fails here.
-                    theJob = new Job(theServer.JobServer, f_JobName);
+                    // The Job is the server's existing job of that name. Refresh then loads its
+                    // state, so a job name that does not exist (no job) fails here.
+                    theJob = theServer.JobServer.Jobs[f_JobName];
                     Refresh();
                 }
                 catch 
@@ -126,7 +126,7 @@ namespace Garranix.Tools.ADO
             theConn.ConnectionString = connString;
             theServerConn = new ServerConnection(theConn);
             theServer = new Server(theServerConn);
-            theJob = new Job(theServer.JobServer, f_JobName);
+            theJob = theServer.JobServer.Jobs[f_JobName];
             // The flags copied above are overwritten here with fresh values from the server.
             Refresh();
         }
@@ -217,7 +217,9 @@ namespace Garranix.Tools.ADO
                 Application.DoEvents();
                 Refresh(); 
             }
-            while (IsRunning);
+            // Every state but idle, suspended and unknown means the job is still active, e.g.
+            // between retries or performing its completion actions.
+            while (!IsIdle && ExecutionStatus != E_JobExecutionStatus.JobExec_Suspended && ExecutionStatus != E_JobExecutionStatus.JobExec_Unknown);
         }
 
         public void Refresh()

@@ -218,15 +218,13 @@ namespace Microsoft.SqlServer.Management.Smo.Agent
             return new DateTime(d / 10000, d / 100 % 100, d % 100, t / 10000, t / 100 % 100, t % 100);
         }
 
-        private object[] Key()
-        {
-            return JobID == Guid.Empty ? new object[] { "@n", Name } : new object[] { "@id", JobID };
-        }
-
+        /// <summary>
+        /// Reads the job back by its id. A Job made with the constructor is not on the server
+        /// yet (no id), so the server refuses it.
+        /// </summary>
         public void Refresh()
         {
-            string filter = JobID == Guid.Empty ? "@job_name = @n" : "@job_id = @id";
-            DataTable table = parent.Connection.Execute("EXEC msdb.dbo.sp_help_job " + filter, Key());
+            DataTable table = parent.Connection.Execute("EXEC msdb.dbo.sp_help_job @job_id = @id", "@id", JobID);
             Load(table.Rows[0]);
         }
 
