@@ -74,13 +74,17 @@ namespace Garranix.Tests
         [Fact]
         public void TheWindowListsTheSeededJobsWithTheirStateAndHidesWhatTheLevelForbids()
         {
-            using (dlgJobs dlg = Open("/Server:127.0.0.1", "/Security:0"))
+            // Started without arguments: the default server, login and level.
+            using (dlgJobs dlg = Open())
             {
                 Assert.Equal("RenveBex - <127.0.0.1>", dlg.Text);
                 DataGridView grid = Field<DataGridView>(dlg, "grdJobs");
                 Assert.Equal(new[] { "OST_ExecDataComProcsJob", "OST_ExportSalesJob", "OST_PurgeJobHistory", "OST_ReindexJob" },
                     grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["col_Name"].Value));
                 DataGridViewRow purge = Select(dlg, "OST_PurgeJobHistory");
+                // A click on a column header leaves the current row as it is.
+                typeof(dlgJobs).GetMethod("grdJobs_CellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { grid, new DataGridViewCellEventArgs(1, -1) });
+                Assert.Equal("OST_PurgeJobHistory", purge.Cells["col_Name"].Value);
                 Assert.Equal(false, purge.Cells["col_Enabled"].Value);
                 Assert.NotEqual("Unknown", purge.Cells["col_NextRun"].Value);
                 Assert.Equal("Unknown", Select(dlg, "OST_ExportSalesJob").Cells["col_NextRun"].Value);
@@ -93,6 +97,10 @@ namespace Garranix.Tests
         [Fact]
         public void StartShowsTheLongJobExecutingAndStopCancelsItWithHistory()
         {
+            // A history row without a run status.
+            Query noStatus = new Query(SqlServerFixture.Conn(), "msdb");
+            noStatus.SetQueryTekst("INSERT INTO sysjobhistory (job_id, step_id, step_name, run_duration) SELECT job_id, 1, 'No status', 0 FROM sysjobs WHERE name = 'OST_ReindexJob'");
+            Assert.Equal(1, noStatus.ExecuteNonQuery());
             using (dlgJobs dlg = Open("/Server:127.0.0.1", "/Security:1"))
             {
                 DataGridViewRow row = Select(dlg, "OST_ReindexJob");
@@ -115,6 +123,7 @@ namespace Garranix.Tests
                 }, () => { Click(dlg, "cmuViewJobHistory"); return 0; });
                 Assert.Equal(new[] { "(Job outcome)", "Cancelled" }, shown[0].Take(2));
                 Assert.Equal(new[] { "Rebuild indexes", "Cancelled", "00:00:00" }, shown[1]);
+                Assert.Equal(new[] { "No status", "Unknown", "00:00:00" }, shown[2]);
             }
         }
 

@@ -44,10 +44,12 @@ namespace Garranix.Tools.MiteRix
         // The registry section is the form's Name, so forms with the same Name share one saved
         // position.
         RSDDBTRegSection regsec = new RSDDBTRegSection("MiteRix", this.Name);
-        regsec.SetValue("Top", Top);
-        regsec.SetValue("Left", Left);
-        regsec.SetValue("Width", Width);
-        regsec.SetValue("Height", Height);
+        // A minimized or maximized form saves the bounds it has when restored.
+        System.Drawing.Rectangle bounds = (WindowState == FormWindowState.Normal) ? Bounds : RestoreBounds;
+        regsec.SetValue("Top", bounds.Top);
+        regsec.SetValue("Left", bounds.Left);
+        regsec.SetValue("Width", bounds.Width);
+        regsec.SetValue("Height", bounds.Height);
       }
     }
 

@@ -41,6 +41,12 @@ namespace Garranix.Tools.MiteRix
       // For example, AppName "MiteRix" and Section "frmMain" give
       // SOFTWARE\Garranix\MiteRix\frmMain.
       regKeySectionName = string.Format(@"SOFTWARE\Garranix\{0}\{1}", FAppName, FSection);
+      // A key opened before is swapped for the key of the new name.
+      if (regkeySection != null)
+      {
+        regkeySection.Close();
+        regkeySection = Registry.CurrentUser.CreateSubKey(regKeySectionName);
+      }
     }
 
     public RSDDBTRegSection(string appname, string section)
@@ -76,7 +82,7 @@ namespace Garranix.Tools.MiteRix
     }
     public bool DeleteAllDialogPositions()
     {
-      RegistryKey SubRegKey;
+      RegistryKey SubRegKey = null;
       string SubRegKeyName = string.Format(@"SOFTWARE\Garranix\{0}", FAppName);
       bool result = true;
       try
@@ -95,6 +101,11 @@ namespace Garranix.Tools.MiteRix
       catch
       {
         result = false;
+      }
+      finally
+      {
+        if (SubRegKey != null)
+          SubRegKey.Close();
       }
 
       return result;

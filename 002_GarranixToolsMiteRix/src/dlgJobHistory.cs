@@ -32,9 +32,9 @@ namespace Garranix.Tools.MiteRix
             // holds data.
             for (int i = 0; i < grdJobHist.Rows.Count; i++)
             {
-                // A missing status shows as "Unknown". The stored value must be convertible to
-                // E_JobHistoryStatus.
-                this.grdJobHist.Rows[i].Cells["col_Status"].Value = grdJobHist.Rows[i].Cells["RunStatus"].Value== null?"Unknown":RSD_Job.HistoryStatusAsText((E_JobHistoryStatus)grdJobHist.Rows[i].Cells["RunStatus"].Value);
+                // A missing status (null, or DBNull from the data table) shows as "Unknown". A
+                // stored value must be convertible to E_JobHistoryStatus.
+                this.grdJobHist.Rows[i].Cells["col_Status"].Value = grdJobHist.Rows[i].Cells["RunStatus"].Value== null || grdJobHist.Rows[i].Cells["RunStatus"].Value == DBNull.Value?"Unknown":RSD_Job.HistoryStatusAsText((E_JobHistoryStatus)grdJobHist.Rows[i].Cells["RunStatus"].Value);
                 this.grdJobHist.Rows[i].Cells["col_Duration"].Value = RSD_Job.RunDurationAsText((int) grdJobHist.Rows[i].Cells["RunDuration"].Value);
             }
             grdJobHist.Columns["InstanceId"].DisplayIndex = 0;

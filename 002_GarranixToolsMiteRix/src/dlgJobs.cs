@@ -463,15 +463,17 @@ namespace Garranix.Tools.MiteRix
 
       private void grdJobs_CellClick(object sender, DataGridViewCellEventArgs e)
       {
-         // A RowIndex of -1, as for the column header, is clamped to the first row.
+         // A RowIndex of -1, as for the column header, leaves the current row and its job.
+         if (e.RowIndex < 0)
+            return;
          int rowIdx = (e.RowIndex > 0) ? e.RowIndex : 0;
          f_currentJob = new Guid(grdJobs[0, rowIdx].Value.ToString());
          UpdateCurrentJob();
       }
       private void grdJobs_RowEnter(object sender, DataGridViewCellEventArgs e)
       {
-         // Same clamping as CellClick, but only the current job ID is updated here, without
-         // reading it back from the server.
+         // A RowIndex below 1 is clamped to the first row; only the current job ID is updated
+         // here, without reading it back from the server.
          int rowIdx = (e.RowIndex > 0) ? e.RowIndex : 0;
          // Mono enters a row added by Rows.Add before its values are set; FillGrid then sets the job.
          if (grdJobs[0, rowIdx].Value != null)
