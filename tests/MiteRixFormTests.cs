@@ -166,6 +166,13 @@ namespace Garranix.Tests
         {
             using (RegistryKey k = Registry.CurrentUser.CreateSubKey(AppKey + @"\frmOptions"))
                 k.SetValue("Top", 10);
+            // A section named after construction takes the values written.
+            Type section = typeof(frmMain).Assembly.GetType("Garranix.Tools.MiteRix.RSDDBTRegSection");
+            object reg = Activator.CreateInstance(section, "MiteRix", "MRIP");
+            section.GetProperty("Section").SetValue(reg, "frmSearch");
+            section.GetMethod("SetValue").Invoke(reg, new object[] { "Top", 20 });
+            using (RegistryKey k = Registry.CurrentUser.OpenSubKey(AppKey + @"\frmSearch"))
+                Assert.Equal(20, k.GetValue("Top"));
             using (frmMain form = new frmMain(new string[0]))
             {
                 Get<ToolStripMenuItem>(form, "mnuToolsResetDlgPos").PerformClick();

@@ -180,7 +180,7 @@ namespace Garranix.Tests
 
             r = CheckStoresTerminals("2002b", "1234,12345");
             Assert.True(r.Item1);
-            Assert.Equal("1234,", r.Item2);
+            Assert.Equal("1234", r.Item2);
             Assert.Contains("<12345> is invalid", Assert.Single(r.Item3));
         }
 
@@ -198,6 +198,31 @@ namespace Garranix.Tests
                 Assert.False(r.Item1);
                 Assert.Equal("unchanged", r.Item2);
                 Assert.Contains(r.Item3, m => m.Contains("is foutief"));
+            }
+        }
+
+        [Fact]
+        public void AnUnreachableRegistryFailsWithItsOwnError()
+        {
+            // Mono has no remote registry: load and save fail with that error, not with a null key.
+            using (MSSIFaceRegDlg dlg = new MSSIFaceRegDlg("STORE01", "F"))
+            {
+                foreach (string handler in new[] { "MSSIFaceRegDlg_Load", "btnOK_Click" })
+                {
+                    MethodInfo m = typeof(MSSIFaceRegDlg).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance);
+                    TargetInvocationException ex = null;
+                    using (Timer yes = new Timer { Interval = 50 })
+                    {
+                        yes.Tick += delegate
+                        {
+                            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                                f.DialogResult = DialogResult.Yes;
+                        };
+                        yes.Start();
+                        ex = Assert.Throws<TargetInvocationException>(() => m.Invoke(dlg, new object[] { dlg, EventArgs.Empty }));
+                    }
+                    Assert.IsNotType<NullReferenceException>(ex.InnerException);
+                }
             }
         }
     }

@@ -98,6 +98,7 @@ namespace Garranix.Tests
                 ComboBox db = Get<ComboBox>(form, "cbxDatabase");
                 Assert.Equal(new[] { "master", "msdb", "OSCDB", "OSTDB", "STORELOGIX", "WINWA" }, db.Items.Cast<string>());
                 Assert.Equal("Garranix DB Tool - 127.0.0.1 - OSCDB", form.Text);
+                Assert.True(new MELMEVIOSysScript("MELMEVIOSys_GetDatabases.sql").IsOK());
                 Assert.Equal("F", Get<ToolStripLabel>(form, "lblOesiVersion").Text);
                 Assert.True(Get<ConnInfo>(form, "ConnInfo").IsSql2008R2);
 
@@ -172,14 +173,14 @@ namespace Garranix.Tests
             {
                 Call(form, "DoQuery", Databases);
                 DataGridView grid = Get<DataGridView>(form, "grdOutput");
-                string shown = null;
+                string shown = null, value = "OS";
                 Func<Form, bool> search = f =>
                 {
                     if (!(f is frmSearch))
                         return false;
                     TextBox box = f.Controls.OfType<TextBox>().Single(t => "name".Equals(t.Tag));
                     shown = box.Text;
-                    box.Text = "OS";
+                    box.Text = value;
                     ((Button)f.Controls.Find("btnClose", true)[0]).PerformClick();
                     return false;
                 };
@@ -205,6 +206,12 @@ namespace Garranix.Tests
                 // Quoted where a cell's ValueType is string: Mono's cells say object.
                 Assert.Equal(new[] { "name", "OSCDB", "OSTDB" }, File.ReadAllLines(file).Select(l => l.Trim('\'')));
                 File.Delete(file);
+
+                // A value holding the words the filter is made of.
+                value = "Brandon and Alike";
+                Answering(Menu(form, "mnuEditFilter"), search);
+                Answering(Menu(form, "mnuEditFilter"), search);
+                Assert.Equal(value, shown);
 
                 Menu(form, "mnuEditClearFilter")();
                 Assert.Equal(6, grid.Rows.Count);
@@ -311,7 +318,11 @@ namespace Garranix.Tests
             using (frmMain form = Connected())
             {
                 Answering(() => Call(form, "DoQuery", "SELECT 1 AS a; SELECT 2 AS b; SELECT 3 AS c"));
-                Assert.Equal(3, Printed(3, Menu(form, "mnuFilePrint")).Length);
+                // Printed from the last table shown: each job is titled with its own table.
+                Get<Button>(form, "btnGrdNext").PerformClick();
+                Get<Button>(form, "btnGrdNext").PerformClick();
+                Assert.Equal(new[] { "Table 0", "Table 1", "Table 2" }, Printed(3, Menu(form, "mnuFilePrint"))
+                    .Select(t => System.Text.RegularExpressions.Regex.Match(t, @"Table \d").Value).OrderBy(t => t));
                 Assert.Equal(2, Globals(form).CurrentGridTableIndex);
 
                 Call(form, "DoQuery", "SELECT a.name + '.' + b.name AS a, c.name AS c FROM master.dbo.sysdatabases a " +

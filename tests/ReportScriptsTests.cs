@@ -136,7 +136,9 @@ namespace Garranix.Tests
 
                 shown.Clear();
                 Run(form, "mnuOSSalesOSHistory_Click", "12345");
-                Assert.Equal(new[] { "frmInput", "Illegal input provided: The length of a receiptnumber must be 10 digits." }, shown);
+                Run(form, "mnuOSSalesOSHistory_Click", "10101A0029");
+                Assert.Equal(new[] { "frmInput", "Illegal input provided: The length of a receiptnumber must be 10 digits." }, shown.Take(2));
+                Assert.Equal(shown.Take(2), shown.Skip(2));
                 Assert.Equal(new[] { "1001", "2001", "1002" }, Column(form, "PLU"));
             }
         }

@@ -338,8 +338,7 @@ namespace Garranix.Tools.MiteRix
 			if(File.Exists(path.ToString()))
 			{
 				fullFilePath = path.ToString();
-				// exists is not set here, so IsOK and Exists report false for system scripts even
-				// when the file was found.
+				exists = true;
 				ret = true;
 				GetFileInfo();
 			}

@@ -32,18 +32,19 @@ namespace Garranix.Tools.MiteRix
 
         private void MSSIFaceRegDlg_Load(object sender, EventArgs e)
         {
+            RegistryKey remoteBase = null;
             RegistryKey mssIface = null;
             RegistryKey mssMaatwerken = null;
 
             Text = "MSSInterface registry settings on " + machineName;
             try
             {
-                // Each key gets its own remote base key, which is never closed here; only the
-                // subkeys are closed in the finally block.
-                mssIface = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, machineName).OpenSubKey(@"Software\LORROLIO\MSS Interface");
-                mssMaatwerken = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, machineName).OpenSubKey(@"Software\LORROLIO\MSS Interface\Maatwerken");
-                // If either subkey is missing, OpenSubKey returns null and this loop or the
-                // finally block throws.
+                // Both subkeys come from one remote base key; the finally block closes the keys
+                // that were opened.
+                remoteBase = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, machineName);
+                mssIface = remoteBase.OpenSubKey(@"Software\LORROLIO\MSS Interface");
+                mssMaatwerken = remoteBase.OpenSubKey(@"Software\LORROLIO\MSS Interface\Maatwerken");
+                // If either subkey is missing, OpenSubKey returns null and this loop throws.
                 foreach (string mssIfaceItem in mssIface.GetValueNames())
                 {
                     // Skips the unnamed default value so every row has a real value name to write
@@ -68,8 +69,9 @@ namespace Garranix.Tools.MiteRix
             }
             finally
             {
-                mssIface.Close();
-                mssMaatwerken.Close();
+                if (mssIface != null) mssIface.Close();
+                if (mssMaatwerken != null) mssMaatwerken.Close();
+                if (remoteBase != null) remoteBase.Close();
             }
 
             // Setting CurrentCell on an empty grid would throw, hence the row counts are checked
@@ -98,32 +100,39 @@ namespace Garranix.Tools.MiteRix
         {
             if (MessageBox.Show("Are you sure you want to save?", Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
+                RegistryKey remoteBase = null;
                 RegistryKey mssIface = null;
                 RegistryKey mssMaatwerken = null;
                 bool changesdone = false;
 
                 try
                 {
-                    mssIface = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, machineName).OpenSubKey(@"Software\LORROLIO\MSS Interface", true);
-                    mssMaatwerken = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, machineName).OpenSubKey(@"Software\LORROLIO\MSS Interface\Maatwerken", true);
+                    remoteBase = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, machineName);
+                    mssIface = remoteBase.OpenSubKey(@"Software\LORROLIO\MSS Interface", true);
+                    mssMaatwerken = remoteBase.OpenSubKey(@"Software\LORROLIO\MSS Interface\Maatwerken", true);
+
+                    // StoresTerminals is checked before any row is written, so a refused list
+                    // leaves every value as it was.
+                    string validatedList = "";
+                    bool listOk = true;
+                    foreach (DataGridViewRow row in gridMSSIface.Rows)
+                    {
+                        if (row.Cells[0].Value.ToString().Equals("StoresTerminals"))
+                            listOk = CheckStoresTerminals(row.Cells[1].Value.ToString(), ref validatedList);
+                    }
 
                     foreach (DataGridViewRow row in gridMSSIface.Rows)
                     {
-                        // StoresTerminals is only written if it passes CheckStoresTerminals, and
-                        // then in its corrected form.
+                        // StoresTerminals is only written if it passed CheckStoresTerminals, and
+                        // then in its corrected form; nothing is written when it did not.
+                        if (!listOk)
+                            break;
                         if (row.Cells[0].Value.ToString().Equals("StoresTerminals"))
                         {
-                            string validatedList = "";
-
-                            if (CheckStoresTerminals(row.Cells[1].Value.ToString(), ref validatedList))
-                            {
-                                // GetValueKind keeps the value's existing registry type, so each
-                                // name must already exist on the remote machine.
-                                mssIface.SetValue(row.Cells[0].Value.ToString(), validatedList, mssIface.GetValueKind(row.Cells[0].Value.ToString()));
-                                changesdone = true;
-                            }
-                            else
-                                break;
+                            // GetValueKind keeps the value's existing registry type, so each
+                            // name must already exist on the remote machine.
+                            mssIface.SetValue(row.Cells[0].Value.ToString(), validatedList, mssIface.GetValueKind(row.Cells[0].Value.ToString()));
+                            changesdone = true;
                         }
                         else
                         {
@@ -145,8 +154,9 @@ namespace Garranix.Tools.MiteRix
                 }
                 finally
                 {
-                    mssIface.Close();
-                    mssMaatwerken.Close();
+                    if (mssIface != null) mssIface.Close();
+                    if (mssMaatwerken != null) mssMaatwerken.Close();
+                    if (remoteBase != null) remoteBase.Close();
                 }
 
                 if (changesdone)
@@ -277,7 +287,7 @@ namespace Garranix.Tools.MiteRix
                             else
                             {
                                 // The invalid 5-digit code is reported and dropped from the
-                                // list, as at the end of the list.
+                                // list, as at the end of the list (there with its comma).
                                 changed.Append(string.Format("The StoreCode value <{0}> is invalid for this OESIVersion <{1}>\n", sepnumbs, oesiVersion));
                                 j++;
                                 sepnumbs = "";
@@ -325,8 +335,10 @@ namespace Garranix.Tools.MiteRix
                             }
                             else
                             {
+                                // Dropped, with the comma that the code before it left.
                                 changed.Append(string.Format("The StoreCode value <{0}> is invalid for this OESIVersion <{1}>\n", sepnumbs, oesiVersion));
                                 j++;
+                                stroterm = stroterm.TrimEnd(',');
                             }
                             break;
                         default:

@@ -22,8 +22,7 @@ namespace Garranix.Tools.MiteRix
             set
             {
                 FAppName = value;
-                // Only the path string is rebuilt here; regkeySection still points to the key that
-                // the constructor opened.
+                // The path string is rebuilt and regkeySection opened on it.
                 SetSubkeyString();
             }
         }
@@ -44,6 +43,12 @@ namespace Garranix.Tools.MiteRix
         private void SetSubkeyString()
         {
             regKeySectionName = string.Format(@"SOFTWARE\Garranix\{0}\{1}", FAppName, FSection);
+            // A key opened before is swapped for the key of the new name.
+            if (regkeySection != null)
+            {
+                regkeySection.Close();
+                regkeySection = Registry.CurrentUser.CreateSubKey(regKeySectionName);
+            }
         }
 
         public RSDDBTRegSection(string appname,  string section)
@@ -88,7 +93,7 @@ namespace Garranix.Tools.MiteRix
         /// </summary>
         public bool DeleteAllDialogPositions()
         {
-            RegistryKey currentUserRegKey;
+            RegistryKey currentUserRegKey = null;
             string regKey = string.Format(@"SOFTWARE\Garranix\{0}", FAppName);
             bool cont = true;
 
@@ -108,6 +113,13 @@ namespace Garranix.Tools.MiteRix
             catch
             {
                 cont = false;
+            }
+            finally
+            {
+                if (currentUserRegKey != null)
+                {
+                    currentUserRegKey.Close();
+                }
             }
 
             return cont;

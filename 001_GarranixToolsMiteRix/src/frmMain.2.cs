@@ -748,8 +748,9 @@ namespace Garranix.Tools.MiteRix
                 TimerCallback tc = new TimerCallback(AutoConnect);
 
                 // Create a timer that signals the delegate two seconds
-                // from now. The state is not used in the callback, so it is null.
-                System.Threading.Timer stateTimer = new System.Threading.Timer(tc, null, 2000, Timeout.Infinite);
+                // from now. The state is not used in the callback, so it is null. The form keeps
+                // the timer, so it cannot be collected before it fires.
+                _AutoConnectTimer = new System.Threading.Timer(tc, null, 2000, Timeout.Infinite);
 
                 // The event is never signalled, so this simply blocks for 1000 ms.
                 autoEvent.WaitOne(1000, false);

@@ -155,6 +155,7 @@ namespace Garranix.Tools.MiteRix
                 System.Drawing.Printing.PrintController controller = pdGrid.PrintController;
                 dlgPrintPreview.ShowDialog();
                 pdGrid.PrintController = controller;
+                dlgPrintPreview.Dispose();
             }
         }
         private void mnuFilePrint_Click(object sender, EventArgs e)
@@ -227,11 +228,14 @@ namespace Garranix.Tools.MiteRix
 			{ // filter, get to former params		
 				String FieldName, FieldValue;
 				string [] Split = new string[2];
-				Split[0] = "like";
-				Split[1] = "and";
-				// The split on "like" and "and" turns that example into "[Name] ", " '%abc%' ", "
-				// [City] ", " '%x%'". The split is case-sensitive.
-				String[] SplitFilter = _FilterText.Split(Split, StringSplitOptions.RemoveEmptyEntries);
+				// Only a " like " after a field's "]" and an " and " between a value's "%'" and the
+				// next "[" split, so the words inside a value do not: a value's own "%" and "'"
+				// are escaped.
+				Split[0] = @"(?<=\]) like (?='%)";
+				Split[1] = @"(?<=%') and (?=\[)";
+				// The split turns that example into "[Name]", "'%abc%'", "[City]", "'%x%'". The
+				// split is case-sensitive.
+				String[] SplitFilter = System.Text.RegularExpressions.Regex.Split(_FilterText, string.Join("|", Split));
 				// The loop stops one short of the end so that j + 1 is always a valid index. Only
 				// pieces that start with "[" are treated as field names, so the value pieces are
 				// skipped.
@@ -385,10 +389,10 @@ namespace Garranix.Tools.MiteRix
                 {
                     // The receipt number is split by position. For "1230456789": store 123,
                     // terminal 4 (from "04"), receipt 5678. The tenth character is not read.
-                    if (strReceiptNumber.Length == 10)
+                    // Anything but ten digits gets the message below.
+                    long lReceiptNumber;
+                    if (strReceiptNumber.Length == 10 && long.TryParse(strReceiptNumber, System.Globalization.NumberStyles.None, null, out lReceiptNumber))
                     {
-                        // Convert throws FormatException on non-digit characters, and nothing here
-                        // catches it.
                         iStoreId = Convert.ToInt16(strReceiptNumber.Substring(0, 3));
                         iTerminalId = Convert.ToInt16(strReceiptNumber.Substring(3, 2));
                         iReceiptNumber = Convert.ToInt32(strReceiptNumber.Substring(5, 4));
@@ -964,8 +968,9 @@ namespace Garranix.Tools.MiteRix
                     }
                 }
                 Application.UseWaitCursor = false; Application.DoEvents();
-                frmIn.Dispose();
             }
+            frmIn.Dispose();
+            frmInStore.Dispose();
 
 		}
 

@@ -37,6 +37,7 @@ namespace Garranix.Tools.MiteRix
         #endregion
         #region Local fields
         private string _FilterText = "";
+        private System.Threading.Timer _AutoConnectTimer;
         #endregion
         #region Constructors
         public frmMain(string[] args)
@@ -465,7 +466,6 @@ namespace Garranix.Tools.MiteRix
                 Check.ExecuteNonQuery();
                 if (Check.QuerySucceeded)
                 {
-                    Check.Dispose();
                     RV = true;
                 }
                 else
@@ -527,6 +527,8 @@ namespace Garranix.Tools.MiteRix
                     // immutable, so make a copy only
                     ConnInfo = new ConnInfo(Check.ConnInfo);
                 }
+                // Released only now, after its SQL info and connection info are read.
+                Check.Dispose();
             }
             return RV;
         }
@@ -550,6 +552,7 @@ namespace Garranix.Tools.MiteRix
             _ds.Reset();
             Q.ReadFromFile(script.FullFileName);
             Q.GetDataSet(out _ds);
+            Q.Dispose();
             if (_ds.Tables.Count > 0)
             {
                 Array.Resize(ref arrDatabases, Math.Max(10, _ds.Tables[0].Rows.Count));
@@ -667,6 +670,7 @@ namespace Garranix.Tools.MiteRix
                 {
                     MessageBox.Show(S.ToString());
                 }
+                QueryLocal.Dispose();
             }
             else if (SelectedDatabase.ToUpper().Equals(@"WINWA"))
             {
@@ -686,6 +690,7 @@ namespace Garranix.Tools.MiteRix
                 {
                     MessageBox.Show(S.ToString());
                 }
+                QueryLocal.Dispose();
             }
             else
             {
@@ -719,6 +724,7 @@ namespace Garranix.Tools.MiteRix
                 {
                     MessageBox.Show(S.ToString());
                 }
+                QueryLocal.Dispose();
             }
             return RV;
         }
@@ -841,6 +847,7 @@ namespace Garranix.Tools.MiteRix
             QueryLocal.SetQueryTekst(queryText);
             QueryLocal.GetDataSet(out _ds);
             MELMEVIOGlobal.Query.CopyFrom(QueryLocal);
+            QueryLocal.Dispose();
             FillGrid();
             Application.UseWaitCursor = false;
         }
@@ -876,6 +883,7 @@ namespace Garranix.Tools.MiteRix
                 MELMEVIOGlobal.Query.CopyFrom(QueryLocal);
                 FillGrid();
             }
+            QueryLocal.Dispose();
             Application.UseWaitCursor = false;
             Application.DoEvents();
         }
@@ -906,6 +914,7 @@ namespace Garranix.Tools.MiteRix
             {
                 MessageBox.Show(S.Message);
             }
+            QueryLocal.Dispose();
             Application.UseWaitCursor = false;
             Application.DoEvents();
         }
@@ -936,6 +945,7 @@ namespace Garranix.Tools.MiteRix
                     MELMEVIOGlobal.Query.CopyFrom(QueryLocal);
                     FillGrid();
                 }
+                QueryLocal.Dispose();
             }
             // The dialog is disposed and the wait cursor reset on every path, including cancel.
             dlgCalendar.Dispose();
@@ -968,6 +978,7 @@ namespace Garranix.Tools.MiteRix
                         MELMEVIOGlobal.Query.CopyFrom(QueryLocal);
                         FillGrid();
                     }
+                    QueryLocal.Dispose();
                 }
             }
             dlgInput.Dispose();
@@ -1004,6 +1015,7 @@ namespace Garranix.Tools.MiteRix
                         MELMEVIOGlobal.Query.CopyFrom(QueryLocal);
                         FillGrid();
                     }
+                    QueryLocal.Dispose();
                 }
             }
             dlgInput.Dispose();
