@@ -14,7 +14,7 @@ namespace Garranix.Tests
     public class MiteRixPartsTests
     {
         /// <summary>
-        /// Runs action while a timer closes every message box it opens; returns their texts.
+        /// Runs action while a timer answers Yes to every message box it opens; returns their texts.
         /// </summary>
         private static List<string> AnsweringMessageBoxes(Action action)
         {
@@ -27,6 +27,7 @@ namespace Garranix.Tests
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                     {
                         texts.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                        f.DialogResult = DialogResult.Yes;
                         f.Close();
                     }
                 };
@@ -211,16 +212,7 @@ namespace Garranix.Tests
                 {
                     MethodInfo m = typeof(MSSIFaceRegDlg).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance);
                     TargetInvocationException ex = null;
-                    using (Timer yes = new Timer { Interval = 50 })
-                    {
-                        yes.Tick += delegate
-                        {
-                            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                                f.DialogResult = DialogResult.Yes;
-                        };
-                        yes.Start();
-                        ex = Assert.Throws<TargetInvocationException>(() => m.Invoke(dlg, new object[] { dlg, EventArgs.Empty }));
-                    }
+                    AnsweringMessageBoxes(() => ex = Assert.Throws<TargetInvocationException>(() => m.Invoke(dlg, new object[] { dlg, EventArgs.Empty })));
                     Assert.IsNotType<NullReferenceException>(ex.InnerException);
                 }
             }
