@@ -232,8 +232,8 @@ namespace Garranix.Tests
                     string seen = null;
                     Answering(Menu(form, "mnuJobs"), f =>
                     {
-                        // Once the window's first refresh (timer1) is done.
-                        if (!(f is dlgJobs) || new[] { "timer1", "ProgressTimer" }.Any(t => Get<Timer>(f, t).Enabled))
+                        // Once the window's first refresh (tmrFirstRefresh) is done.
+                        if (!(f is dlgJobs) || new[] { "tmrFirstRefresh", "ProgressTimer" }.Any(t => Get<Timer>(f, t).Enabled))
                             return false;
                         // Stop is for a running job, above the Normal level.
                         DataGridView grid = Get<DataGridView>(f, "grdJobs");

@@ -174,7 +174,7 @@ namespace Garranix.Tools.MiteRix
         /// </summary>
         private bool Uses3PosForFil()
         {
-            bool use2002or2004 = false;
+            bool uses3Pos = false;
             string oesiver = oesiVersion.ToUpper();
 
             switch (oesiver)
@@ -184,19 +184,19 @@ namespace Garranix.Tools.MiteRix
                 case "2002C":
                 case "2003D":
                 case "2003D+":
-                    use2002or2004 = false;
+                    uses3Pos = false;
                     break;
                 case "2004E":
                 case "EXML":
                 case "EXMLSG":
                 case "F":
-                    use2002or2004 = true;
+                    uses3Pos = true;
                     break;
                 default:
-                    use2002or2004 = true;
+                    uses3Pos = true;
                     break;
             }
-            return use2002or2004;
+            return uses3Pos;
         }
        
         
@@ -209,19 +209,19 @@ namespace Garranix.Tools.MiteRix
             int i = 0, j = 0, counted = 0;
             bool cont = false;
             string sepnumbs = "";
-            string strStro = source;
-            string stroterm = "";
+            string digitsAndCommas = source;
+            string storesTerminals = "";
             StringBuilder changed = new StringBuilder("");
             bool iscontinue = true;
 
             // Drops every character that is neither a digit nor a comma, stepping i back so the
             // next character is not skipped. For example, "12 34a" becomes "1234".
-            for (i = 0; i < strStro.Length; i++)
+            for (i = 0; i < digitsAndCommas.Length; i++)
             {
-                if (!Char.IsDigit(strStro, i) && (strStro[i] != ','))
+                if (!Char.IsDigit(digitsAndCommas, i) && (digitsAndCommas[i] != ','))
                 {
                     iscontinue = false;
-                    strStro = strStro.Remove(i, 1);
+                    digitsAndCommas = digitsAndCommas.Remove(i, 1);
                     i--;
                 }
             }
@@ -235,11 +235,11 @@ namespace Garranix.Tools.MiteRix
 
             // Each code must be 4 or 5 digits; more than 5 digits, an empty entry, or a separator
             // with no digits before it ends the scan as invalid.
-            for (i = 0; (i < strStro.Length) && (iscontinue != false); i++)
+            for (i = 0; (i < digitsAndCommas.Length) && (iscontinue != false); i++)
             {
-                if (Char.IsDigit(strStro, i))
+                if (Char.IsDigit(digitsAndCommas, i))
                 {
-                    sepnumbs = sepnumbs + strStro[i];
+                    sepnumbs = sepnumbs + digitsAndCommas[i];
                     counted++;
 
                     if (counted > 5)
@@ -258,19 +258,19 @@ namespace Garranix.Tools.MiteRix
                             {
                                 changed.Append(string.Format("The StoreCode value <{0}> was converted to <0{1}>\n", sepnumbs, sepnumbs));
                                 j++;
-                                stroterm = stroterm + '0';
+                                storesTerminals = storesTerminals + '0';
 
-                                stroterm = stroterm + sepnumbs;
+                                storesTerminals = storesTerminals + sepnumbs;
 
-                                stroterm = stroterm + ',';
+                                storesTerminals = storesTerminals + ',';
                                 sepnumbs = "";
                                 counted = 0;
                                 break;
                             }
                             else
                             {
-                                stroterm = stroterm + sepnumbs;
-                                stroterm = stroterm + ',';
+                                storesTerminals = storesTerminals + sepnumbs;
+                                storesTerminals = storesTerminals + ',';
                                 sepnumbs = "";
                                 counted = 0;
                                 break;
@@ -278,8 +278,8 @@ namespace Garranix.Tools.MiteRix
                         case 5:
                             if (Uses3PosForFil())
                             {
-                                stroterm = stroterm + sepnumbs;
-                                stroterm = stroterm + ',';
+                                storesTerminals = storesTerminals + sepnumbs;
+                                storesTerminals = storesTerminals + ',';
                                 sepnumbs = "";
                                 counted = 0;
                                 break;
@@ -302,7 +302,7 @@ namespace Garranix.Tools.MiteRix
 
                 // The last code has no comma after it, so it is handled here without adding a
                 // trailing comma.
-                if (i + 1 == strStro.Length)
+                if (i + 1 == digitsAndCommas.Length)
                 {
                     switch (counted)
                     {
@@ -311,9 +311,9 @@ namespace Garranix.Tools.MiteRix
                             {
                                 changed.Append(string.Format("The StoreCode value <{0}> was converted to <0{1}>\n", sepnumbs, sepnumbs));
                                 j++;
-                                stroterm = stroterm + '0';
+                                storesTerminals = storesTerminals + '0';
 
-                                stroterm = stroterm + sepnumbs;
+                                storesTerminals = storesTerminals + sepnumbs;
 
                                 sepnumbs = "";
                                 counted = 0;
@@ -321,7 +321,7 @@ namespace Garranix.Tools.MiteRix
                             }
                             else
                             {
-                                stroterm = stroterm + sepnumbs;
+                                storesTerminals = storesTerminals + sepnumbs;
                                 sepnumbs = "";
                                 counted = 0;
                                 break;
@@ -329,7 +329,7 @@ namespace Garranix.Tools.MiteRix
                         case 5:
                             if (Uses3PosForFil())
                             {
-                                stroterm = stroterm + sepnumbs;
+                                storesTerminals = storesTerminals + sepnumbs;
                                 sepnumbs = "";
                                 counted = 0;
                             }
@@ -338,7 +338,7 @@ namespace Garranix.Tools.MiteRix
                                 // Dropped, with the comma that the code before it left.
                                 changed.Append(string.Format("The StoreCode value <{0}> is invalid for this OESIVersion <{1}>\n", sepnumbs, oesiVersion));
                                 j++;
-                                stroterm = stroterm.TrimEnd(',');
+                                storesTerminals = storesTerminals.TrimEnd(',');
                             }
                             break;
                         default:
@@ -373,7 +373,7 @@ namespace Garranix.Tools.MiteRix
             }
             else
             {
-                checkedAndChanged = stroterm;
+                checkedAndChanged = storesTerminals;
             }
 
             return cont;

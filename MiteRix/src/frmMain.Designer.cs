@@ -42,7 +42,7 @@ namespace Garranix.Tools.MiteRix {
         private Label lblWinPwd;
         private TextBox edtWinUser;
         private Label lblWinUser;
-        private GroupBox grpbxDatabse;
+        private GroupBox grpbxDatabase;
         private ComboBox cbxDatabase;
         private DataGridView grdOutput;
         private ToolStripMenuItem mnuOesi;
@@ -363,7 +363,7 @@ namespace Garranix.Tools.MiteRix {
             this.lblWinPwd = new System.Windows.Forms.Label();
             this.edtWinUser = new System.Windows.Forms.TextBox();
             this.lblWinUser = new System.Windows.Forms.Label();
-            this.grpbxDatabse = new System.Windows.Forms.GroupBox();
+            this.grpbxDatabase = new System.Windows.Forms.GroupBox();
             this.cbxDatabase = new System.Windows.Forms.ComboBox();
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.grdOutput = new System.Windows.Forms.DataGridView();
@@ -649,7 +649,7 @@ namespace Garranix.Tools.MiteRix {
             this.menuMain.SuspendLayout();
             this.grpbxSql.SuspendLayout();
             this.grpbxWin.SuspendLayout();
-            this.grpbxDatabse.SuspendLayout();
+            this.grpbxDatabase.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.imgSqlConnected)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.imgWinConnected)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.grdOutput)).BeginInit();
@@ -866,15 +866,15 @@ namespace Garranix.Tools.MiteRix {
             this.imgWinConnected.TabStop = false;
             this.imgWinConnected.Visible = false;
             // 
-            // grpbxDatabse
+            // grpbxDatabase
             // 
-            this.grpbxDatabse.Controls.Add(this.cbxDatabase);
-            this.grpbxDatabse.Location = new System.Drawing.Point(824, 27);
-            this.grpbxDatabse.Name = "grpbxDatabse";
-            this.grpbxDatabse.Size = new System.Drawing.Size(164, 78);
-            this.grpbxDatabse.TabIndex = 3;
-            this.grpbxDatabse.TabStop = false;
-            this.grpbxDatabse.Text = "Data&base";
+            this.grpbxDatabase.Controls.Add(this.cbxDatabase);
+            this.grpbxDatabase.Location = new System.Drawing.Point(824, 27);
+            this.grpbxDatabase.Name = "grpbxDatabase";
+            this.grpbxDatabase.Size = new System.Drawing.Size(164, 78);
+            this.grpbxDatabase.TabIndex = 3;
+            this.grpbxDatabase.TabStop = false;
+            this.grpbxDatabase.Text = "Data&base";
             // 
             // cbxDatabase
             // 
@@ -2674,7 +2674,7 @@ namespace Garranix.Tools.MiteRix {
             this.Controls.Add(this.btnGrdPrev);
             this.Controls.Add(this.grdOutput);
             this.Controls.Add(this.toolStrip1);
-            this.Controls.Add(this.grpbxDatabse);
+            this.Controls.Add(this.grpbxDatabase);
             this.Controls.Add(this.grpbxWin);
             this.Controls.Add(this.grpbxSql);
             this.Controls.Add(this.statStrip);
@@ -2691,8 +2691,8 @@ namespace Garranix.Tools.MiteRix {
             this.grpbxSql.PerformLayout();
             this.grpbxWin.ResumeLayout(false);
             this.grpbxWin.PerformLayout();
-            this.grpbxDatabse.ResumeLayout(false);
-            this.grpbxDatabse.PerformLayout();
+            this.grpbxDatabase.ResumeLayout(false);
+            this.grpbxDatabase.PerformLayout();
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.imgSqlConnected)).EndInit();

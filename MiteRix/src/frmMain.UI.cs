@@ -44,7 +44,7 @@ namespace Garranix.Tools.MiteRix
             bool oesiFirework = lblOesiVersion.Text.Equals("F", StringComparison.OrdinalIgnoreCase);
             bool oesiGothenburg = lblOesiVersion.Text.Equals("G", StringComparison.OrdinalIgnoreCase);
 
-            bool vSql200 = ConnInfo.IsSql2000;
+            bool vSql2000 = ConnInfo.IsSql2000;
             bool vSql2005 = ConnInfo.IsSql2005;
             bool vSql2008 = ConnInfo.IsSql2008;
             bool vSql2008R2 = ConnInfo.IsSql2008R2;
@@ -253,8 +253,8 @@ namespace Garranix.Tools.MiteRix
             mnuToolsShowStatements.Enabled = MELMEVIOGlobal.SQLConnected && (MELMEVIOGlobal.NoOfGridTables > 0);
             mnuToolsPing.Enabled = MELMEVIOGlobal.SQLConnected;
             // Both of these items depend on an object that exists only on SQL Server 2000.
-            mnuToolsMaintPlan.Enabled = MELMEVIOGlobal.SQLConnected && vSql200;  // dbo view voor sql2000 not in sql2005
-            mnuToolsSQLMemory.Enabled = MELMEVIOGlobal.SQLConnected && vSql200; // dbo view voor sql2000 not in sql2005
+            mnuToolsMaintPlan.Enabled = MELMEVIOGlobal.SQLConnected && vSql2000;  // dbo view voor sql2000 not in sql2005
+            mnuToolsSQLMemory.Enabled = MELMEVIOGlobal.SQLConnected && vSql2000; // dbo view voor sql2000 not in sql2005
             cleanupOptimizeToolStripMenuItem.Enabled = MELMEVIOGlobal.SQLConnected;
             clmnuToolsCleanUpRemoveObsoleteStuffTool.Enabled = MELMEVIOGlobal.SQLConnected;
             clmnuToolsCleanupModel.Visible = MELMEVIOGlobal.SQLConnected;

@@ -992,15 +992,15 @@ namespace Garranix.Tools.MiteRix
         /// </summary>
         private void DoQueryWithInput_Int(string scriptName, string scriptParamName, string dlgTitle, string dlgMessage, string dlgText, string dlgDefaultValue)
         {
-            string shiftnumber;
-            int ShiftNumber;
+            string Value;
+            int IntValue;
             frmInput dlgInput = new frmInput(dlgTitle, dlgMessage, dlgText, dlgDefaultValue);
             dlgInput.ShowDialog(this);
             if (dlgInput.DialogResult == DialogResult.OK)
             {
-                shiftnumber = dlgInput.Input;
+                Value = dlgInput.Input;
                 Application.DoEvents();
-                if (!string.IsNullOrEmpty(shiftnumber) && int.TryParse(shiftnumber, out ShiftNumber))
+                if (!string.IsNullOrEmpty(Value) && int.TryParse(Value, out IntValue))
                 {
                     Query QueryLocal = new Query(ConnInfo, cbxDatabase.Text);
                     MELMEVIOScript Q = new MELMEVIOScript(cbxDatabase.Text, lblOesiVersion.Text, scriptName, Settings.Default.CentralScriptServerURL);
@@ -1010,7 +1010,7 @@ namespace Garranix.Tools.MiteRix
                         Application.UseWaitCursor = true;
                         Application.DoEvents();
                         this._ds.Reset();
-                        QueryLocal.AddParam(new System.Data.SqlClient.SqlParameter(scriptParamName, SqlDbType.Int), ShiftNumber);
+                        QueryLocal.AddParam(new System.Data.SqlClient.SqlParameter(scriptParamName, SqlDbType.Int), IntValue);
                         QueryLocal.GetDataSet(out _ds);
                         MELMEVIOGlobal.Query.CopyFrom(QueryLocal);
                         FillGrid();

@@ -57,7 +57,7 @@ namespace Garranix.Tools.MiteRix
           this.sbrText = new System.Windows.Forms.ToolStripStatusLabel();
           this.ProgressTimer = new System.Windows.Forms.Timer(this.components);
           this.dlgFileSave = new System.Windows.Forms.SaveFileDialog();
-          this.timer1 = new System.Windows.Forms.Timer(this.components);
+          this.tmrFirstRefresh = new System.Windows.Forms.Timer(this.components);
           this.tmrPendingRefresh = new System.Windows.Forms.Timer(this.components);
           this.btnRefresh = new System.Windows.Forms.ToolStripButton();
           this.btnAutoRefresh = new System.Windows.Forms.ToolStripButton();
@@ -300,10 +300,10 @@ namespace Garranix.Tools.MiteRix
           this.dlgFileSave.DefaultExt = "sql";
           this.dlgFileSave.Filter = "SQL script files|*.sql|All files|*.*";
           // 
-          // timer1
+          // tmrFirstRefresh
           // 
-          this.timer1.Interval = 500;
-          this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+          this.tmrFirstRefresh.Interval = 500;
+          this.tmrFirstRefresh.Tick += new System.EventHandler(this.tmrFirstRefresh_Tick);
           // 
           // tmrPendingRefresh
           // 
@@ -470,7 +470,7 @@ namespace Garranix.Tools.MiteRix
         private System.Windows.Forms.Timer ProgressTimer;
         private System.Windows.Forms.ToolStripMenuItem cmuScriptJob;
         private System.Windows.Forms.SaveFileDialog dlgFileSave;
-        private System.Windows.Forms.Timer timer1;
+        private System.Windows.Forms.Timer tmrFirstRefresh;
        private System.Windows.Forms.Timer tmrPendingRefresh;
        private System.Windows.Forms.ToolStripButton btnAutoRefresh;
        private System.Windows.Forms.ToolStripMenuItem cmuAutoRefresh;

@@ -425,14 +425,14 @@ namespace Garranix.Tools.MiteRix
          CheckUI();
 
          // Fill grid
-         timer1.Enabled = true;
+         tmrFirstRefresh.Enabled = true;
       }
 
-      private void timer1_Tick(object sender, EventArgs e)
+      private void tmrFirstRefresh_Tick(object sender, EventArgs e)
       {
          // The timer is switched off first so it fires only once. Load starts it, and the first
          // fill runs about 500 ms later, after the form is shown, instead of blocking Load.
-         timer1.Enabled = false;
+         tmrFirstRefresh.Enabled = false;
          RefreshGrid();
       }
 
