@@ -168,7 +168,7 @@ namespace Garranix.Tools.ADO
             get { return instanceName; }
             // Setting the instance name does not set UseInstance; a caller has to set both for the
             // instance to reach the connection string.
-            set { instanceName = value; ; }
+            set { instanceName = value; }
         }
 
         /// <summary>
@@ -380,8 +380,7 @@ namespace Garranix.Tools.ADO
             { sb.DataSource = serverName; }
             // The builder only emits the keywords that were set, for example "Data
             // Source=host\inst;Application Name=RSD;User ID=...;Password=...;Connect Timeout=15".
-            string connString = sb.ConnectionString;
-            return connString;
+            return sb.ConnectionString;
         }
 
         #endregion
@@ -394,7 +393,6 @@ namespace Garranix.Tools.ADO
         void CheckServername4InstanceName()
         {
             int i = 0;
-            string testString;
             // Throws NullReferenceException when serverName is null. Every constructor and the
             // ServerName setter call this method, so a null server name fails at construction.
             if (serverName.Contains("\\"))
@@ -403,9 +401,8 @@ namespace Garranix.Tools.ADO
                 // backslashes, becomes the instance name. "a\b\c" gives server "a" and instance
                 // "b\c".
                 i = serverName.IndexOf('\\');
-                testString = serverName.Substring(i + 1);
+                instanceName = serverName.Substring(i + 1);
                 serverName = serverName.Substring(0, i);
-                instanceName = testString;
                 // Nothing here sets useInstance back to false, so once it is set by a split it
                 // stays on.
                 useInstance = true;

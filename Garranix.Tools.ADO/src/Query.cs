@@ -286,7 +286,7 @@ namespace Garranix.Tools.ADO
                 int major = Convert.ToInt32(version[0]);
                 int minor = Convert.ToInt32(version[1]);
                 int build = Convert.ToInt32(version[2]);
-                this.cInfo.SQLVersion = sqlVersion.ToString();
+                this.cInfo.SQLVersion = full;
                 this.cInfo.HasSQLInfo = true;
 
                 switch (major)
@@ -656,8 +656,7 @@ namespace Garranix.Tools.ADO
         /// <returns>true if the query succeeds, false otherwise</returns>
         public bool GetDataSet(out DataSet ds)
         {
-            bool ret = this.GetDataSet(out ds, string.Empty);
-            return ret;
+            return this.GetDataSet(out ds, string.Empty);
         }
 
         /// <summary>
@@ -687,7 +686,7 @@ namespace Garranix.Tools.ADO
                 // key or unique column; otherwise GetUpdateCommand throws
                 // InvalidOperationException, which the SqlException handler does not catch.
                 bld = new SqlCommandBuilder(da);
-                SqlCommand updCmd = bld.GetUpdateCommand();
+                bld.GetUpdateCommand();
                 if (tableName.Equals(string.Empty))
                 {
                     da.Update(ds);
@@ -738,10 +737,7 @@ namespace Garranix.Tools.ADO
         /// <returns>true if the query succeeds, false otherwise</returns>
         public bool UpdateDataSet(DataSet ds)
         {
-            bool ret = false;
-
-            ret = this.UpdateDataSet(ds, string.Empty);
-            return ret;
+            return this.UpdateDataSet(ds, string.Empty);
         }
         /// <summary>
         /// puts all the messages in a stringcollection

@@ -172,7 +172,7 @@ namespace Garranix.Tools.ADO
             {
                 // Failures are shown to the user and turned into a false return, so callers never
                 // see this exception.
-                MessageBox.Show(fE.Message.ToString(), "Job failure", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(fE.Message, "Job failure", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
             Refresh();
@@ -382,8 +382,7 @@ namespace Garranix.Tools.ADO
             // A value above 59 in either of the two lowest digit pairs, such as 75 seconds, is
             // carried over by TimeSpan rather than rejected. A negative input falls straight
             // through to the seconds.
-            TimeSpan tSpan = new TimeSpan(hh, mm, ss);
-            return tSpan.ToString();
+            return new TimeSpan(hh, mm, ss).ToString();
         }
         #endregion
     }

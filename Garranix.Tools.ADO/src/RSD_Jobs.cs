@@ -55,7 +55,7 @@ namespace Garranix.Tools.ADO
       if(connInfo.IsConnInfoFilled())
 			{
 				// Keeps a copy of the caller's details.
-				f_ConnInfo = new Garranix.Tools.ADO.ConnInfo(connInfo);
+				f_ConnInfo = new ConnInfo(connInfo);
 				CreateConnString();
 
 				theConn = new SqlConnection();
@@ -85,8 +85,7 @@ namespace Garranix.Tools.ADO
 
     private void CreateConnString()
     {
-      string strBld = f_ConnInfo.CreateConnString();
-			connString = strBld.ToString();
+      connString = f_ConnInfo.CreateConnString();
     }
 
     #endregion
@@ -98,8 +97,7 @@ namespace Garranix.Tools.ADO
       // An index outside 0 to Count-1 gives null, not an exception.
       if (index < theJobs.Count && index >= 0)
       {
-        RSD_Job job = new RSD_Job(theJobs[index]);
-        return job;
+        return new RSD_Job(theJobs[index]);
       }
       else
         return null;
@@ -110,8 +108,7 @@ namespace Garranix.Tools.ADO
       // An empty name gives null. A null name throws on Length.
       if (name.Length > 0)
       {
-        RSD_Job job = new RSD_Job(theJobs[name]);
-        return job;
+        return new RSD_Job(theJobs[name]);
       }
       else
         return null;
@@ -120,9 +117,7 @@ namespace Garranix.Tools.ADO
     public RSD_Job GetJob(Guid guid)
     {
       // The Guid lookup has no guard, so it depends on ItemById for unknown ids.
-      Job job = theJobs.ItemById(guid);
-      RSD_Job retVal = new RSD_Job(job);
-      return retVal;
+      return new RSD_Job(theJobs.ItemById(guid));
     }
 
     #endregion
@@ -135,8 +130,7 @@ namespace Garranix.Tools.ADO
       {
         if (index < theJobs.Count && index >= 0)
         {
-          RSD_Job job = new RSD_Job(theJobs[index]);
-          return job;
+          return new RSD_Job(theJobs[index]);
         }
         else
           return null;
@@ -149,8 +143,7 @@ namespace Garranix.Tools.ADO
       {
         if (name.Length>0)
         {
-          RSD_Job job = new RSD_Job(theJobs[name]);
-          return job;
+          return new RSD_Job(theJobs[name]);
         }
         else
           return null;
@@ -161,10 +154,7 @@ namespace Garranix.Tools.ADO
     {
       get
       {
-        Job job;
-        job = theJobs.ItemById(guid);
-        RSD_Job retVal = new RSD_Job(job);
-        return retVal;
+        return new RSD_Job(theJobs.ItemById(guid));
       }
     }
     #endregion

@@ -175,9 +175,7 @@ namespace Garranix.Tools.MiteRix
         private bool Uses3PosForFil()
         {
             bool uses3Pos = false;
-            string oesiver = oesiVersion.ToUpper();
-
-            switch (oesiver)
+            switch (oesiVersion.ToUpper())
             {
                 case "2002B":
                 case "2002B+":
@@ -227,8 +225,7 @@ namespace Garranix.Tools.MiteRix
             }
             if (!iscontinue)
             {
-                string messagestr = string.Format("Registry-setting StoresTerminals <{0}> is niet in orde maar hersteld. Controleer instelling!", source);
-                MessageBox.Show(messagestr);
+                MessageBox.Show(string.Format("Registry-setting StoresTerminals <{0}> is niet in orde maar hersteld. Controleer instelling!", source));
             }
 
             iscontinue = true;
@@ -368,8 +365,7 @@ namespace Garranix.Tools.MiteRix
 
             if (cont == false)
             {
-                string messagestr = string.Format("Registry-setting StoresTerminals <{0}> is foutief! Controleer instelling!", source);
-                MessageBox.Show(messagestr);
+                MessageBox.Show(string.Format("Registry-setting StoresTerminals <{0}> is foutief! Controleer instelling!", source));
             }
             else
             {

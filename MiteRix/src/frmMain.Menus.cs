@@ -111,8 +111,7 @@ namespace Garranix.Tools.MiteRix
         {
             // The suggested file name starts with the PC name and database, and the user appends
             // the rest.
-            String startName = this.GetPCName() + " - " + this.cbxDatabase.Text + " - ";
-            dlgSaveFile.FileName = startName;
+            dlgSaveFile.FileName = this.GetPCName() + " - " + this.cbxDatabase.Text + " - ";
             if (dlgSaveFile.ShowDialog(this) == DialogResult.OK)
             {
                 SaveOutputToFile(dlgSaveFile.FileName);
@@ -145,8 +144,7 @@ namespace Garranix.Tools.MiteRix
 		}
         private void mnuFilePrintPreview_Click(object sender, EventArgs e)
         {
-            bool ready = false;
-            ready = SetupThePrinting();
+            bool ready = SetupThePrinting();
             if (ready)
             {
                 PrintPreviewDialog dlgPrintPreview = new PrintPreviewDialog();
@@ -241,8 +239,8 @@ namespace Garranix.Tools.MiteRix
 				// skipped.
 				for (int j = 0; j < SplitFilter.GetLength(0) - 1 ; j++)
 				{
-					FieldName = SplitFilter[j].ToString().Trim();
-					FieldValue = SplitFilter[j + 1].ToString().Trim(); ;
+					FieldName = SplitFilter[j].Trim();
+					FieldValue = SplitFilter[j + 1].Trim();
 					
 					if (FieldName.StartsWith("["))
 					{ // got a field
@@ -260,7 +258,7 @@ namespace Garranix.Tools.MiteRix
 								// Search text boxes are matched to fields through their Tag, which
 								// must hold the column name. A TextBox with a null Tag would throw
 								// here.
-								if (FieldName.ToString() == ctrl.Tag.ToString())
+								if (FieldName == ctrl.Tag.ToString())
 								{
 									ctrl.Text = FieldValue;
 								}
@@ -506,8 +504,7 @@ namespace Garranix.Tools.MiteRix
             // feedback here.
             if (_Job.Start() == true)
             {
-                string strMsg = "OST_ExecDataComProcsJob job started...";
-		        ShowGridMessage(strMsg);
+		        ShowGridMessage("OST_ExecDataComProcsJob job started...");
 	        }
 		}
         private void mnuOSStartDC5Mins_Click(object sender, EventArgs e)
@@ -650,8 +647,7 @@ namespace Garranix.Tools.MiteRix
             // Unlike Start, the result of Enable and Disable is not checked, so the message
             // appears whatever happened.
             _Job.Enable();
-            string strMsg = "OST_ExecDataComProcsJob job enabled...";
-            ShowGridMessage(strMsg);
+            ShowGridMessage("OST_ExecDataComProcsJob job enabled...");
         }
         private void mnuOSDCDisableDCJob_Click(object sender, EventArgs e)
         {
@@ -667,8 +663,7 @@ namespace Garranix.Tools.MiteRix
             }
 
             _Job.Disable();
-            string strMsg = "OST_ExecDataComProcsJob job disabled...";
-            ShowGridMessage(strMsg);
+            ShowGridMessage("OST_ExecDataComProcsJob job disabled...");
         }
 		#endregion
         #region Configuration...

@@ -286,13 +286,9 @@ namespace Garranix.Tools.MiteRix
         private void ShowWin32Error(Win32Exception w)
         {
             StringBuilder stbMess = new StringBuilder();
-            string myLine;
-            myLine = "Win32 Error\n";
-            stbMess.Append(myLine);
-            myLine = String.Format("Message : {0}", w.Message);
-            stbMess.Append(myLine);
-            myLine = stbMess.ToString();
-            System.Windows.Forms.MessageBox.Show(myLine);
+            stbMess.Append("Win32 Error\n");
+            stbMess.Append(String.Format("Message : {0}", w.Message));
+            System.Windows.Forms.MessageBox.Show(stbMess.ToString());
         }
         #endregion
         #region OSBeforeXP
@@ -401,7 +397,7 @@ namespace Garranix.Tools.MiteRix
                                 objVersion = lorrolioKey.GetValue("Update", "<Key not found>");
                                 sInstallDate += "   UpdateDate = " + objVersion.ToString();
 
-                                lblRemLastUpdated.Text = sInstallDate.ToString();
+                                lblRemLastUpdated.Text = sInstallDate;
                             }
                             lorrolioKey.Close();
                         };
@@ -570,9 +566,9 @@ namespace Garranix.Tools.MiteRix
                         buffer.Append(",");
                     };
                 };
-                // The cast selects the WriteLine(object) overload, which writes the
-                // StringBuilder's ToString. The buffer is then emptied for reuse.
-                outfile.WriteLine((Object)buffer);
+                // WriteLine(object) writes the StringBuilder's ToString. The buffer is then emptied
+                // for reuse.
+                outfile.WriteLine(buffer);
                 buffer.Length = 0;
                 for (int r = 0; r < grdOutput.RowCount; r++)
                 {
@@ -594,7 +590,7 @@ namespace Garranix.Tools.MiteRix
                             buffer.Append(",");
                         };
                     };
-                    outfile.WriteLine((Object)buffer);
+                    outfile.WriteLine(buffer);
                     buffer.Length = 0;
                 };
             };
@@ -966,12 +962,10 @@ namespace Garranix.Tools.MiteRix
 
             if (btnAutoRefresh.Checked)
             {
-                DateTime now;
-                now = DateTime.Now;
                 // The next refresh time is now plus the GridAutoRefresh setting in seconds. For
                 // example, a setting of 30 at 10:00:00 gives 10:00:30. The pending-refresh timer
                 // compares the clock against this time.
-                MELMEVIOGlobal.AutoRefreshTime = now.AddSeconds((int)(global::MiteRix.Properties.Settings.Default.GridAutoRefresh));
+                MELMEVIOGlobal.AutoRefreshTime = DateTime.Now.AddSeconds(global::MiteRix.Properties.Settings.Default.GridAutoRefresh);
                 tmrPendingRefresh.Enabled = true;
             }
             else
@@ -997,7 +991,7 @@ namespace Garranix.Tools.MiteRix
                 // start another tick, and the next time is set before it is switched back on.
                 tmrPendingRefresh.Enabled = false;
                 btnRefresh_Click(sender, new EventArgs());
-                MELMEVIOGlobal.AutoRefreshTime = DateTime.Now.AddSeconds((int)(global::MiteRix.Properties.Settings.Default.GridAutoRefresh));
+                MELMEVIOGlobal.AutoRefreshTime = DateTime.Now.AddSeconds(global::MiteRix.Properties.Settings.Default.GridAutoRefresh);
                 tmrPendingRefresh.Enabled = true;
             }
 

@@ -33,7 +33,7 @@ namespace Garranix.Tools.MiteRix
         /// <summary>
         /// A name that is not in arrDatabases makes the index -1 through Array.IndexOf.
         /// </summary>
-        public string SelectedDatabase { get { return arrDatabases[selectedDatabase].ToString(); } set { selectedDatabase = Array.IndexOf<string>(arrDatabases, value); } }
+        public string SelectedDatabase { get { return arrDatabases[selectedDatabase]; } set { selectedDatabase = Array.IndexOf<string>(arrDatabases, value); } }
         #endregion
         #region Local fields
         private string _FilterText = "";
@@ -567,8 +567,7 @@ namespace Garranix.Tools.MiteRix
                 {
                     RV = true;
                     Array.Resize(ref arrDatabases, i);
-                    int arrLength = arrDatabases.Length;
-                    if (arrLength > 1)
+                    if (arrDatabases.Length > 1)
                     {
                         // Sorts only when there are two or more names. FirstMELMEVIOPos becomes the
                         // index of the first name in _S_GarranixDBs after sorting, or 0 when none
@@ -744,7 +743,7 @@ namespace Garranix.Tools.MiteRix
                 barText.Append(ConnInfo.InstanceName);
             }
             barText.Append(@" - ");
-            barText.Append(cbxDatabase.Text.ToString());
+            barText.Append(cbxDatabase.Text);
             this.Text = barText.ToString();
         }
 
@@ -785,7 +784,6 @@ namespace Garranix.Tools.MiteRix
             {
                 ClearGrid();
                 if (MELMEVIOGlobal.CurrentGridTableIndex != 0) MELMEVIOGlobal.CurrentGridTableIndex = 0;
-                string TableName = ds.Tables[MELMEVIOGlobal.CurrentGridTableIndex].TableName;
                 
                 grdOutput.AutoGenerateColumns = true;
                 grdOutput.DataSource = ds.Tables[MELMEVIOGlobal.CurrentGridTableIndex].DefaultView;

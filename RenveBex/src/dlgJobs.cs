@@ -215,7 +215,7 @@ namespace Garranix.Tools.MiteRix
                grdJobs.Rows.Add(
                      job.JobID,
                      job.JobName,
-                     Convert.ToBoolean( job.IsEnabled),
+                     job.IsEnabled,
                      ADO.RSD_Job.ExecutingStatusAsText(job.ExecutionStatus),
                      ADO.RSD_Job.HistoryStatusAsText(job.HistoryStatus),
                      ADO.RSD_Job.LastRunAsText(job.LastRunDateTime),
@@ -289,7 +289,7 @@ namespace Garranix.Tools.MiteRix
 
          grdJobs.Rows[currentCell.Y].Cells["col_ID"].Value = job.JobID;
          grdJobs.Rows[currentCell.Y].Cells["col_Name"].Value = job.JobName;
-         grdJobs.Rows[currentCell.Y].Cells["col_Enabled"].Value = Convert.ToBoolean(job.IsEnabled);
+         grdJobs.Rows[currentCell.Y].Cells["col_Enabled"].Value = job.IsEnabled;
          grdJobs.Rows[currentCell.Y].Cells["col_Status"].Value = ADO.RSD_Job.ExecutingStatusAsText(job.ExecutionStatus);
          grdJobs.Rows[currentCell.Y].Cells["col_Outcome"].Value = ADO.RSD_Job.HistoryStatusAsText(job.HistoryStatus);
          grdJobs.Rows[currentCell.Y].Cells["col_LastRun"].Value = ADO.RSD_Job.LastRunAsText(job.LastRunDateTime);
@@ -500,9 +500,8 @@ namespace Garranix.Tools.MiteRix
 
          if (btnAutoRefresh.Checked)
          {
-            DateTime startDate = System.DateTime.Now;
             // The first automatic refresh comes 60 seconds after auto refresh is switched on.
-            f_RefreshTime = startDate.AddSeconds(60);
+            f_RefreshTime = System.DateTime.Now.AddSeconds(60);
             tmrPendingRefresh.Enabled = true;
          }
          else
@@ -533,9 +532,9 @@ namespace Garranix.Tools.MiteRix
 
          string mess = "";
          if (ts.Minutes > 0)
-            mess = string.Format("Refreshing in {0} minutes and {1} seconds...", ts.Minutes.ToString(), ts.Seconds.ToString());
+            mess = string.Format("Refreshing in {0} minutes and {1} seconds...", ts.Minutes, ts.Seconds);
          else
-            mess = string.Format("Refreshing in {0} seconds...", ts.Seconds.ToString());
+            mess = string.Format("Refreshing in {0} seconds...", ts.Seconds);
          UpdateStatus(mess);
       }
 
