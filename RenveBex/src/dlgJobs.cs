@@ -97,9 +97,9 @@ namespace Garranix.Tools.MiteRix
 
          // Instance mode picks the connection overload that carries the instance name.
          if (f_bUseInstance)
-            f_connInfo = new ADO.ConnInfo(f_Server, f_SqlInstance, f_SqlUser, f_SqlPwd, "support", def_WinPwd2, f_SqlConnTimeout, f_SqlCommTimeout);
+            f_connInfo = new ADO.ConnInfo(f_Server, f_SqlInstance, f_SqlUser, f_SqlPwd, def_WinUser2, def_WinPwd2, f_SqlConnTimeout, f_SqlCommTimeout);
          else
-            f_connInfo = new ADO.ConnInfo(f_Server, f_SqlUser, f_SqlPwd, "support", def_WinPwd, f_SqlConnTimeout, f_SqlCommTimeout);
+            f_connInfo = new ADO.ConnInfo(f_Server, f_SqlUser, f_SqlPwd, def_WinUser, def_WinPwd, f_SqlConnTimeout, f_SqlCommTimeout);
 
          // The port is set after construction, so both overloads get it.
          f_connInfo.PortNumber = f_SqlPort;
@@ -155,11 +155,11 @@ namespace Garranix.Tools.MiteRix
          lblSecurity.Text = SecLevelToText(f_secLevel);
          // Any level above 0 allows enable, disable and stop. These lines come after the
          // connection block, so they override what it set.
-         btnEnableDisable.Enabled = (int)f_secLevel > 0;
-         cmuEnableDisableJob.Enabled = (int)f_secLevel > 0;
+         btnEnableDisable.Enabled = f_secLevel > E_SecurityLevel.SecLevel_Normal;
+         cmuEnableDisableJob.Enabled = f_secLevel > E_SecurityLevel.SecLevel_Normal;
 
-         btnStop.Enabled = (int)f_secLevel > 0;
-         cmuStopJob.Enabled = (int)f_secLevel > 0;
+         btnStop.Enabled = f_secLevel > E_SecurityLevel.SecLevel_Normal;
+         cmuStopJob.Enabled = f_secLevel > E_SecurityLevel.SecLevel_Normal;
 
          if (f_secLevel == E_SecurityLevel.SecLevel_3rdLevel)
             cmuScriptJob.Visible = true;
@@ -298,12 +298,12 @@ namespace Garranix.Tools.MiteRix
          // Start and stop follow the job's running state here; stop only above level 0, as in
          // CheckUI.
          btnStart.Enabled = !job.IsRunning;
-         btnStop.Enabled = job.IsRunning && (int)f_secLevel > 0;
+         btnStop.Enabled = job.IsRunning && f_secLevel > E_SecurityLevel.SecLevel_Normal;
 
          // The menu text names the action, so it is the opposite of the job's current state.
          cmuEnableDisableJob.Text = (job.IsEnabled) ? TEXT_DisableJob : TEXT_EnableJob;
          cmuStartJob.Enabled = !job.IsRunning;
-         cmuStopJob.Enabled = job.IsRunning && (int)f_secLevel > 0;
+         cmuStopJob.Enabled = job.IsRunning && f_secLevel > E_SecurityLevel.SecLevel_Normal;
 
          UpdateStatus("");
       }
