@@ -904,8 +904,6 @@ namespace Garranix.Tools.MiteRix
 
         private void mnuSCDataBrokenDiscMenu_Click(object sender, EventArgs e)
         {
-            // The Store Center tax report scrolls to the end, while the Open Store tax report does
-            // not.
             MELMEVIOGlobal.GotoGridEnd = true;
             DoQueryByFile("MELMEVIO_IllegalDiscountMenu.sql");			
 		}
@@ -918,6 +916,8 @@ namespace Garranix.Tools.MiteRix
 
         private void mnuSCDataTaxrates_Click(object sender, EventArgs e)
         {
+            // The Store Center tax report scrolls to the end, while the Open Store tax report does
+            // not.
             MELMEVIOGlobal.GotoGridEnd = true;
             DoQueryByFile("MELMEVIO_Report-TaxUsage.sql");			
 		}
